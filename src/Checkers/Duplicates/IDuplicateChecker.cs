@@ -1,0 +1,7 @@
+namespace Common.Checkers.Duplicates
+{
+	public interface IDuplicateChecker
+    {
+        bool IsDuplicate(string identifier);
+	}
+}

@@ -1,0 +1,10 @@
+using Common.Core.Activities.Models;
+using System.Collections.Generic;
+
+namespace Common.Core.Activities.Builders
+{
+    public interface IMovieCommentActivitiesBuilder
+    {
+        List<ActivityResponse> GetActivities(string userid, string movieId, int start, int offset);
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using Common.Core.Activities.BulkLoaders;
+using Common.Core.Activities.Models;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject;
+using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations;
+using NLog;
+
+namespace Common.Core.Activities.Builders
+{
+    public class LikeOnMovieResponseBuilder : ActivityResponseBuilder
+    {
+        public LikeOnMovieResponseBuilder(ILogger logger, ActivityData activity,
+            System.Collections.Generic.ICollection<IActivitiesBulkLoader> loaders) : base(logger, activity, loaders)
+        {
+        }
+
+        public override ActivityResponse CreateActivityResponse()
+        {
+            CheckArgumentNullException();
+
+            var localActivity = ActivityData as LikeOnMovieData;
+            if (localActivity == null)
+            {
+                throw new InvalidCastException("ActivityData");
+            }
+
+            IActivitiesBulkLoader movieLoader = GetMovieLoader();
+            IActivitiesBulkLoader userLoader = GetUserLoader();
+
+            var movie = movieLoader.GetEntityItem(localActivity.MovieId) as Cinema;
+            if (movie == null)
+            {
+                throw new Exception(string.Format("movie with {0} does longer exist", localActivity.MovieId));
+            }
+
+            var liker = userLoader.GetEntityItem(localActivity.LikerId) as UserConversations;
+            if (liker == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", localActivity.LikerId));
+            }
+
+            var like = movie.Likes.FirstOrDefault(a => a.Liker == localActivity.LikerId);
+            if (like != null)
+            {
+                return new LikeOnMovieResponse(ActivityResponseFactory.Create(localActivity))
+                {
+                    Movie = MovieDataReducer.GetMovie(movie),
+                    Liker = UserDataReducer.GetUser(liker),
+                    Like = like
+                };
+            }
+
+            Logger.Error(string.Format("activity with {0} but related like does longer exist", localActivity.LikerId));
+            return null;
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using Common.Containers;
+using Common.Core.Activities.BulkLoaders;
+using Common.Core.Activities.Models;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations;
+using NLog;
+using Unity;
+
+namespace Common.Core.Activities.Builders
+{
+    public class LikeOnRoleNoteResponseBuilder : ActivityResponseBuilder
+    {
+        public LikeOnRoleNoteResponseBuilder(ILogger logger, ActivityData activity,
+            System.Collections.Generic.ICollection<IActivitiesBulkLoader> loaders) : base(logger, activity, loaders)
+        {
+        }
+
+        public override ActivityResponse CreateActivityResponse()
+        {
+            CheckArgumentNullException();
+
+            var localActivity = ActivityData as LikeOnRoleNoteData;
+            if (localActivity == null)
+            {
+                throw new InvalidCastException("ActivityData");
+            }
+
+            IActivitiesBulkLoader movieLoader = GetMovieLoader();
+            IActivitiesBulkLoader userLoader = GetUserLoader();
+
+            var movie = movieLoader.GetEntityItem(localActivity.MovieId) as Cinema;
+            if (movie == null)
+            {
+                throw new Exception(string.Format("movie with {0} does longer exist", localActivity.MovieId));
+            }
+
+            var liker = userLoader.GetEntityItem(localActivity.LikerId) as UserConversations;
+            if (liker == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", localActivity.LikerId));
+            }
+
+            var roleNoter = userLoader.GetEntityItem(localActivity.RoleNoterId) as UserConversations;
+            if (roleNoter == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", localActivity.RoleNoterId));
+            }
+
+            var roleNote = UnityContainerCommon.GetContainer()
+                .Resolve<IItemLikedFinder>(ItemLikedFinderType.UserRoleLiked.ToString(),
+                    new ParameterOverride("user", roleNoter))
+                .Find(movie.GetLink(), localActivity.RoleNote);
+
+            var like = roleNote.Likes.FirstOrDefault(a => a.Liker == localActivity.LikerId);
+            if (like != null)
+            {
+                return new LikeOnRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
+                {
+                    Liker = UserDataReducer.GetUser(liker),
+                    Movie = MovieDataReducer.GetMovie(movie),
+                    RoleNoter = UserDataReducer.GetUser(roleNoter),
+                    Like = like,
+                    RoleNote = roleNote
+                };
+            }
+
+            Logger.Error(string.Format("activity with {0} exist but related like does longer exist",
+                localActivity.LikeId));
+            return null;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Containers;
+using Common.Core.Activities.Models;
+using Common.Providers.Movies;
+using Common.SharedObject.Cinemas;
+using Unity;
+
+namespace Common.Core.Activities.BulkLoaders
+{
+    public class ActivitiesMoviesBulkLoader : IActivitiesBulkLoader
+    {
+        private readonly IMoviesProvider _moviesProvider;
+
+        private List<Cinema> _movies;
+
+        public ActivitiesMoviesBulkLoader()
+        {
+            _moviesProvider = UnityContainerCommon.GetContainer().Resolve<IMoviesProvider>();
+        }
+
+        public ActivityEntityType Type => ActivityEntityType.Movie;
+
+        public IActivitiesBulkLoader Load(IEnumerable<string> movieIds)
+        {
+            _movies = _moviesProvider.GetMoviesByIds(movieIds.Distinct());
+            return this;
+        }
+
+        public IActivityEntityItem GetEntityItem(string entityId)
+        {
+            return _movies.Find(a => a.Id == entityId);
+        }
+
+        public IEnumerable<IActivityEntityItem> GetEntityItems(IEnumerable<string> entities)
+        {
+            return _movies.Where(a => entities.Any(b => a.Id == b));
+        }
+    }
+}

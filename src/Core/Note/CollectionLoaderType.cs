@@ -1,0 +1,9 @@
+namespace Common.Core.Note
+{
+	public enum CollectionLoaderType
+	{
+		Award = 0,
+		Vod,
+		Category
+	}
+}

@@ -1,0 +1,8 @@
+namespace Common.Core.Users.Preferences
+{
+	public enum PreferenceType
+	{
+		Category = 0,
+		Tag
+	}
+}

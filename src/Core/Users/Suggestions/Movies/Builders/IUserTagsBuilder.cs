@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations;
+
+namespace Common.Core.Users.Suggestions.Movies.Builders
+{
+    public interface IUserTagsBuilder
+    {
+        List<string> GetUserTags(UserConversations user, Cinema movie);
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.Serialization;
+using Common.Core.Activities.Models;
+
+namespace Common.Datas.CollectionFactories.Activities
+{ 
+    [DataContract]
+    public class LikeOnCategoryNoteData : ActivityData, IActivityMovie
+    {
+        public LikeOnCategoryNoteData(ActivityData parent) : base(parent)
+        {
+            Type = ActivityModelType.LikeOnCategoryNote;
+        }
+
+        [DataMember]
+        public Guid LikeId { get; set; }
+        [DataMember]
+        public string LikerId { get; set; }
+        [DataMember]
+        public string MovieId { get; set; }
+        [DataMember]
+        public Guid CategoryNoteId { get; set; }
+        [DataMember]
+        public string CategoryNoterId { get; set; }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.SharedObject;
+using MongoDB.Driver;
+using MoreLinq;
+
+namespace Common.Datas.CollectionFactories
+{
+    public class ContributionMoviesProviderCollectionFactory : CollectionFactory<ContributionMoviesProvider>
+    {
+        public ContributionMoviesProviderCollectionFactory(MongoDatabaseBase db, string collectionName) : base(db, collectionName)
+        {
+        }
+
+        public ContributionMoviesProvider GetProvider(string name)
+        {
+            return GetCollectionQuery().SingleOrDefault(a => a.Name.ToLower() == name.ToLower());
+        }
+
+        public void Update(ContributionMoviesProvider provider)
+        {
+            var filter = Builders<ContributionMoviesProvider>.Filter.Eq(s => s.Id, provider.Id);
+            Db.GetCollection<ContributionMoviesProvider>(CollectionName).ReplaceOneAsync(filter, provider).Wait();
+        }
+
+        public ContributionMoviesCategory AddCategory(string name, ContributionMoviesCategory category)
+        {
+            var p = GetProvider(name);
+            if (p == null)
+                return category;
+            if (p.Categories.Any(a => a.Name == category.Name))
+                return category;
+
+            category.Id = Guid.NewGuid();
+            p.Categories.Add(category);
+            Update(p);
+            return category;
+        }
+
+        public void UpdateCategory(string providerName, ContributionMoviesCategory category)
+        {
+            if (category.Movies == null || !category.Movies.Any()) return;
+            var p = GetProvider(providerName);
+            if (p?.Categories.SingleOrDefault(a => a.Name == category.Name) == null) return;
+            if (p.Categories.All(a => a.Name != category.Name)) return;
+            p.Categories.RemoveWhere(a => a.Name == category.Name);
+            p.Categories.Add(category);
+            Update(p);
+        }
+
+        public void DeleteCategory(string providerName, string categoryName)
+        {
+            var p = GetProvider(providerName);
+            if (p == null) return;
+            var c = p.Categories.SingleOrDefault(a => a.Name == categoryName);
+            if (c == null) return;
+            p.Categories.Remove(c);
+            Update(p);
+        }
+
+        public List<ContributionMoviesItem> GetMovies(Guid categoryId)
+        {
+            var p = GetCollectionQuery().SingleOrDefault(a => a.Categories.Any(b => b.Id == categoryId));
+            return p?.Categories.SingleOrDefault(a => a.Id == categoryId)?.Movies;
+        }
+
+        public List<string> GetTagsByProviders(string movieName, string year)
+        {
+            var tags = new List<string>();
+            GetCollectionQuery().ForEach(contributor =>
+            {
+                contributor.Categories.AsParallel().ForEach(category =>
+                {
+                    if (category.Movies != null)
+                    {
+                        if (category.Movies.Any(a => a.Name.ToLower() == movieName.ToLower() && a.Year == year))
+                            tags.Add(category.Name);
+                    }
+                });
+            });
+            return tags.Distinct().ToList();
+        }
+
+        public void AddExtraNameToCategory(string contributorName, string categoryName, string extraName)
+        {
+            var cat = GetProvider(contributorName)?.Categories.SingleOrDefault(a => a.Name.ToLower() == categoryName.ToLower());
+            if (cat == null) return;
+            if (cat.ExtraNames == null)
+                cat.ExtraNames = new List<string>();
+            if (cat.ExtraNames.Any(a => a == extraName)) return;
+            cat.ExtraNames.Add(extraName);
+            UpdateCategory(contributorName, cat);
+        }
+
+        public void RemoveExtraNameFromeCategory(string contributorName, string categoryName, string extraName)
+        {
+            var cat = GetProvider(contributorName)?.Categories.SingleOrDefault(a => a.Name.ToLower() == categoryName.ToLower());
+            if (cat == null)
+                return;
+            cat.ExtraNames = cat.ExtraNames.Where(a => a != extraName).ToList();
+            UpdateCategory(contributorName, cat);
+        }
+
+        public List<string> GetAllTags()
+        {
+            return GetCollectionQuery().SelectMany(a => a.Categories).Select(a => a.Name.ToLower()).AsEnumerable().DistinctBy(s => s).ToList();
+        }
+
+        public string GetTagsByProviders()
+        {
+            return GetCollectionQuery().SelectMany(a => a.Categories).Select(a => a.Name.ToLower()).AsEnumerable().DistinctBy(s => s).Aggregate((a, b) => a + "," + b);
+        }
+    }
+}

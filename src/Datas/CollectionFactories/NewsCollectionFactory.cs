@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using Common.SharedObject.ENews;
+using MongoDB.Driver;
+
+namespace Common.Datas.CollectionFactories
+{
+    public class NewsCollectionFactory : CollectionFactory<News>
+    {
+        public NewsCollectionFactory(MongoDatabaseBase db, string collectionName) : base(db, collectionName)
+        {
+        }
+
+        public void AddNews(List<News> list)
+        {
+            list.ForEach(news =>
+            {
+                var n = GetCollectionQuery().SingleOrDefault(a => a.Link == news.Link);
+                if (n == null) Add(news);
+                else
+                {
+                    n.Title = news.Title;
+                    n.Content = news.Content;
+                    n.Date = news.Date;
+                    n.Description = news.Description;
+                    Update(n);
+                }
+            });
+        }
+
+        public void Update(News news)
+        {
+            var filter = Builders<News>.Filter.Eq(s => s.Link, news.Link);
+            Db.GetCollection<News>(CollectionName).ReplaceOneAsync(filter, news).Wait();
+        }
+
+        public void RemoveElement(News news)
+        {
+            Db.GetCollection<News>(CollectionName).DeleteOneAsync(Builders<News>.Filter.Eq(s => s.Id, news.Id)).Wait();
+        }
+
+        public List<News> GetNews(int start, int offset)
+        {
+            var query = GetCollectionQuery().OrderByDescending(a => a.Date);
+            return offset == -1 ? query.ToList() : query.Skip(start).Take(offset).ToList();
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Linq;
+using System.Collections.Generic;
+using Common.Repository;
+using Common.SharedObject.PersonBases;
+using Evrifen.Service.Utilities;
+using MoreLinq;
+
+namespace Common.Datas.CollectionFactories.Persons
+{
+    public class PersonFinderFromText
+    {
+        private readonly string _text;
+        public List<PersonBase> Persons { get; }
+
+        private PersonFinderFromText()
+        {
+            Persons = new List<PersonBase>();
+        }
+
+        public PersonFinderFromText(string text):this()
+        {
+            _text = text;
+        }
+
+        public PersonFinderFromText Find()
+        {
+            PersonBaseEntitiesCache.Instance
+                                   .Where(a => !string.IsNullOrEmpty(a.FullName) && !a.FullName.IsNumeric())
+                                   .ForEach(person =>
+            {
+                if (_text.ToLower().Contains(string.Format(" {0} ", person.FullName.ToLower())))
+                {
+                    Persons.Add(person);
+                }
+            });
+
+            return this;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.ENews
+{
+    public enum UserNewsSentenceType
+    {
+        Movie = 0,
+        CinemaActor,
+        Tag
+    }
+}

@@ -1,0 +1,151 @@
+using Common.SharedObject.Conversations;
+using Evrifen.Service.Utilities;
+using System;
+using System.IO;
+using System.Net;
+using Microsoft.AspNet.Identity;
+
+namespace Common.Email.Service
+{
+    public class EmailManager
+    {
+        private readonly EmailService _emailService;
+
+        private EmailManager()
+        {
+            _emailService = new EmailService();
+        }
+
+        public static EmailManager Instance { get; } = new EmailManager();
+
+        public void SendWelcomeEmail(string email, string username)
+        {
+            var message = GetWelcomeMessage(email, username);
+            _emailService?.SendAsync(message);
+        }
+
+        public async void SendEmail(string destination, string subject, string body)
+        {
+            var message = new IdentityMessage { Destination = destination, Subject = subject, Body = body };
+            await _emailService.SendAsync(message);
+        }
+
+        public async void SendException(string email, string exception)
+        {
+            var message = new IdentityMessage { Destination = email, Subject = "Exception", Body = exception };
+            await _emailService.SendAsync(message);
+        }
+
+        public async void SendBotActivateEmailMessage(UserConversations user)
+        {
+
+            var message = new IdentityMessage { Destination = user.Email.Email, Subject = $"{user.GetName()}: Activer votre email\u200F" };
+            using (var client = new WebClient())
+            {
+                message.Body = client.DownloadString("http://bot-service.example/Files/welcome.html").Replace("{userid}", user.Id);
+            }
+            await _emailService.SendAsync(message);
+        }
+
+        public async void SendClientSiteWelcomeEmailMessage(UserConversations user)
+        {
+
+            var message = new IdentityMessage { Destination = user.Email.Email, Subject = "Bienvenue dans Torretor.com" };
+            using (var client = new WebClient())
+            {
+                message.Body = client
+                    .DownloadString(
+                        "http://webpagetemplates.example/torretor.welcome.html")
+                    .Replace("{username}", WebUtility.HtmlEncode(user.GetName()))
+                    .Replace("{userid}", user.Id)
+                    .Replace("{code}", user.ActivateAccountCode
+                    );
+            }
+            await _emailService.SendAsync(message);
+        }
+
+        public async void SendClientSiteActivateEmailMessage(UserConversations user)
+        {
+
+            var message = new IdentityMessage { Destination = user.Email.Email, Subject = $"{user.GetName()}: Activer votre email\u200F - Torretor.com" };
+            using (var client = new WebClient())
+            {
+                message.Body = client.DownloadString("http://webpagetemplates.example/torretor.activate.email.html").Replace("{userid}", user.Id).Replace("{code}", user.ActivateAccountCode);
+            }
+            await _emailService.SendAsync(message);
+        }
+
+        public async void SendClientSiteInviteEmailMessage(UserConversations user, string contactEmail)
+        {
+
+            var message = new IdentityMessage { Destination = contactEmail, Subject = $"{user.GetName()} vous invite à rejoindre Torretor.com" };
+            using (var client = new WebClient())
+            {
+                message.Body = client
+                                    .DownloadString(
+                                        "http://webpagetemplates.example/torretor.invite.contact.html")
+                                    .Replace("{userid}",
+                                        user.Id
+                                    )
+                                    .Replace("{username}",
+                                        WebUtility.HtmlEncode(user.GetName())
+                                    );
+            }
+            await _emailService.SendAsync(message);
+        }
+
+        public async void SendClientSiteFollowedEmailMessage(UserConversations user)
+        {
+
+            var message = new IdentityMessage { Destination = user.Email.Email, Subject = $"{user.GetName()} vous suit sur Torretor.com" };
+            using (var client = new WebClient())
+            {
+                message.Body = client
+                    .DownloadString(
+                        "http://webpagetemplates.example/torretor.follow.user.html")
+                    .Replace("{userid}",
+                        user.Id
+                    )
+                    .Replace("{username}",
+                        WebUtility.HtmlEncode(user.GetName())
+                    );
+            }
+            await _emailService.SendAsync(message);
+        }
+
+        public async void SendResetPasswordEmailMessage(UserConversations user)
+        {
+            if (user == null)
+                throw new ArgumentNullException(nameof(user));
+            if (user.ResetPasswordCode.IsNullOrEmpty())
+                throw new Exception($"{nameof(user.ResetPasswordCode)} must be provied.");
+
+            var message = new IdentityMessage { Destination = user.Email.Email, Subject = $"{user.GetName()}: réinitialiser votre mot de passe - Torretor.com" };
+            using (var client = new WebClient())
+            {
+                message.Body = client.DownloadString("http://webpagetemplates.example/torretor.reset.password.email.html").Replace("{userid}", user.Id).Replace("{code}", user.ResetPasswordCode);
+            }
+            await _emailService.SendAsync(message);
+        }
+
+        private static IdentityMessage GetWelcomeMessage(string email, string username)
+        {
+            var message = new IdentityMessage { Destination = email, Subject = $"{username}, Welcome to Evrifen" };
+            var body = File.ReadAllText(@"\\fileserver.example\Shared\Belnevan\Production\Reporting\html\welcometobelnevan.html").Replace("{username}", WebUtility.HtmlEncode(username));
+            message.Body = body;
+            return message;
+        }
+
+        public async void SendInviteEmailMessage(UserConversations user, string email)
+        {
+            var message = new IdentityMessage { Destination = email };
+            var username = Utility.GetUserNameOfEmail(email);
+            message.Subject = $"{username}: {user.GetName()} vous invite à rejoindre Evrifen\u200F";
+            using (var client = new WebClient())
+            {
+                message.Body = client.DownloadString("http://bot-service.example/Files/invitation.html").Replace("{invite_username}", WebUtility.HtmlEncode(user.GetName())).Replace("{invite_useremail}", WebUtility.HtmlEncode(user.GetName())).Replace("{username}", WebUtility.HtmlEncode(username));
+            }
+            await _emailService.SendAsync(message);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Common.SharedObject.Conversations;
+
+namespace Common.Factories
+{
+	public interface IMovieItemLikedWithImageFactory
+	{
+		MovieItemLikedWithImage Create(MovieItemLiked model);
+	}
+}

@@ -1,0 +1,9 @@
+namespace Common.Persisters
+{
+    public abstract class Persister : IPersister
+    {
+        public abstract bool IsReady();
+
+        public abstract void Persist();
+    }
+}

@@ -1,0 +1,16 @@
+using Common.Datas;
+using Common.SharedObject;
+using Common.SharedObject.Cinemas;
+using System.Collections.Generic;
+
+namespace Common.Providers.Movies
+{
+    public class MoviesThisWeekProvider : IMoviesScheduledProvider
+    {
+        public List<Cinema> GetMovies()
+        {
+            var ls = MongoContext.Instance.ProjectedMovies.GetLinkMovies(MovieProjectedType.ThisWeek, -1, -1);
+            return MongoContext.Instance.CinemaFactory.GetMovieFromCacheByUrls(ls);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Common.Resources
+{
+    public static class FilesResources
+    {
+        #region Files
+        private const string Racine = "http://bot.service.example/Files/";
+        public static string Awards = $"{Racine}Awards.json";
+        public static string MovieCategories = $"{Racine}MovieCategories.json";
+        public static string MovieCategoriesBack = $"{Racine}movie.categories.back.json";
+        public static string PatternsSentences = $"{Racine}PatternsSentences.json";
+        public static string Vods = $"{Racine}vods.json";
+        #endregion
+    }
+}

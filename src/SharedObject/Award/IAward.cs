@@ -1,0 +1,7 @@
+namespace Common.SharedObject.Award
+{
+    public interface IAward
+    {
+        int EditionNumber { get; }
+    }
+}

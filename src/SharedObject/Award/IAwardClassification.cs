@@ -1,0 +1,7 @@
+namespace Common.SharedObject.Award
+{
+    public interface IAwardClassification
+	{
+		int GetClassification(string name);
+	}
+}

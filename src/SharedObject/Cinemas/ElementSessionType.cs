@@ -1,0 +1,59 @@
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject.Cinemas
+{
+	[DataContract]
+	public enum ElementSessionType
+	{
+		[EnumMember]
+		None = 0,
+		[EnumMember]
+		AddMovieToFavorite,
+		[EnumMember]
+		AddMovieToWatch,
+		[EnumMember]
+		Actor,
+		[EnumMember]
+		Serie,
+		[EnumMember]
+		Emission,
+		[EnumMember]
+		Email,
+		[EnumMember]
+		ShareMovie,
+		[EnumMember]
+		ViewFavoritesContactMovies,
+		[EnumMember]
+		ViewMoviesToWatchByContact,
+		[EnumMember]
+		ProposeMovie,
+		[EnumMember]
+		InviteContactToWatchMovie,
+		[EnumMember]
+		SpecificDateToWatchMovieInTheater,
+		[EnumMember]
+		ChooseMovieAndSpecificDateToWatchInTheater,
+		[EnumMember]
+		AskAdviceForMovieAtContact,
+		[EnumMember]
+		ViewContactsNote,
+		[EnumMember]
+		CommentMovie,
+		[EnumMember]
+		UserConversationContact,
+		[EnumMember]
+		ToAdviseMovie,
+		[EnumMember]
+		Search,
+		[EnumMember]
+		ViewMovieMayBeSeen,
+		[EnumMember]
+		ConfirmYesToAddEmail,
+		[EnumMember]
+		ConfirmYesToAddPhoneNumber,
+		[EnumMember]
+		AskSomeoneSuggestMovie,
+		[EnumMember]
+		SomeoneSuggestMovie
+	}
+}

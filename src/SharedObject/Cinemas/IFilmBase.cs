@@ -1,0 +1,8 @@
+namespace Common.SharedObject.Cinemas
+{
+    public interface IFilmBase
+    {
+        string Link { get; }
+        string Name { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.SharedObject.Conversations
+{
+    public interface IElementLiked
+    {
+        bool HasThisDegree(int degree);
+        string GetName();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.SharedObject.Conversations
+{
+    public interface IMovieLikedEntityFactory
+    {
+        MovieLiked Create();
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject.Conversations
+{
+    [DataContract]
+    public enum NoteOptionsChoiceType
+    {
+        [EnumMember]
+        Monumental,
+        [EnumMember]
+        Excellent,
+        [EnumMember]
+        ItGoes,
+        [EnumMember]
+        Bad,
+        [EnumMember]
+        Mediocre
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.SharedObject
+{
+    public interface IEvaluateItemFactory
+    {
+        EvaluateItem Create(double note, string noter, string comment);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.SharedObject
+{
+	public interface IRssParserModel
+	{
+		bool IsValidated();
+		string GetLink();
+	}
+}

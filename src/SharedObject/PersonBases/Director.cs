@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject.PersonBases
+{
+    [Serializable]
+    [DataContract]
+    public class Director : PersonBase, IGetListable
+    {
+        public Director()
+        { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.SharedObject.PersonBases
+{
+    public interface IPersonBaseFactory
+    {
+        PersonBase Create(Common.SharedObject.Persons.Person person);
+    }
+}

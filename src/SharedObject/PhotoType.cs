@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject
+{
+    [DataContract]
+    [Flags]
+    public enum PhotoType
+    {
+        [EnumMember]
+        poster = 0,
+        [EnumMember]
+        image = 1
+    }
+}

@@ -1,0 +1,14 @@
+using Common.SharedObject;
+using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations;
+using System;
+using System.Collections.Generic;
+
+namespace Common.Suggestions.Movies
+{
+    public interface IMoviesSuggestionProvider
+    {
+        List<Cinema> GetMovies(UserConversations user, DateTime startDate, DateTime endDate, List<string> participants, NoteArgumentEnity noteEntity, int start = 0, int offset = -1);
+    }
+
+}

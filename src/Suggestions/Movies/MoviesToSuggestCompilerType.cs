@@ -1,0 +1,9 @@
+namespace Common.Suggestions.Movies
+{
+    public enum MoviesToSuggestCompilerType
+    {
+        ByTags,
+        ByFavoritesActors
+    }
+
+}

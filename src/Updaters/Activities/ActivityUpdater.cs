@@ -1,0 +1,45 @@
+using Common.Datas.CollectionFactories.Activities;
+using Common.Datas.Exceptions;
+using Evrifen.Service.Utilities;
+using System;
+using System.Linq;
+
+namespace Common.Updaters.Activities
+{
+    public class ActivityUpdater : IActivityUpdater
+    {
+        public void Add(ActivityData activity)
+        {
+            if (activity == null)
+            {
+                throw new ArgumentNullException("activity");
+            }
+
+            if (activity.Id.IsNullOrEmpty())
+            {
+                throw new Exception("Cannot save activity with empty's id");
+            }
+
+            var alreadyExisted = global::Common.Datas.MongoContext.Instance.Activities.GetCollectionQuery()
+                .SingleOrDefault(a => a.Id == activity.Id);
+
+            if (alreadyExisted != null)
+            {
+                global::Common.Datas.MongoContext.Instance.Activities.Update(activity);
+                return;
+            }
+
+            global::Common.Datas.MongoContext.Instance.Activities.Add(activity);
+        }
+
+        public void Remove(string activityId)
+        {
+            if (activityId.IsNullOrEmpty())
+            {
+                throw new ArgumentNullException("activityId");
+            }
+
+            global::Common.Datas.MongoContext.Instance.Activities.Remove(activityId);
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using Common.Containers;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject.Conversations;
+using System;
+using Unity;
+
+namespace Common.Updaters.Activities
+{
+    public class AddAsMovieToWatchActivityUpdater : UserActivityUpdater, IAddMovieActivityUpdater
+    {
+        private readonly IMovieActivityFinder _activityFinder;
+
+        public AddAsMovieToWatchActivityUpdater(UserConversations user)
+            : base(user)
+        {
+            _activityFinder = UnityContainerCommon.GetContainer().Resolve<IMovieActivityFinder>(MovieActivityFinder.AddAsMovieToWatch.ToString());
+        }
+
+        public void Add(string movieId)
+        {
+            var activity = _activityFinder.Find(User.Activities, movieId);
+
+            if (activity != null)
+            {
+                activity.Date = DateTime.Now;
+            }
+            else
+            {
+                activity = new AddAsMovieToWatchData(ActivityFactory.Create(User.Id)) { MovieId = movieId };
+                User.Activities.Add(activity);
+            }
+
+            UserUpdater.UpdateUser(User);
+            ActivityUpdater.Add(activity);
+        }
+        public void RemoveMovieActivity(string movieId)
+        {
+            var activity = _activityFinder.Find(User.Activities, movieId);
+
+            User.Activities.RemoveAll(a => _activityFinder.ActivityPredicate(a, movieId));
+
+            UserUpdater.UpdateUser(User);
+
+            if (activity == null)
+                return;
+
+            ActivityUpdater.Remove(activity.Id);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common.Updaters.Activities
+{
+    public enum CommentActivityType
+    {
+        RoleNote,
+        CategoryNote,
+        Movie,
+        News
+    }
+}

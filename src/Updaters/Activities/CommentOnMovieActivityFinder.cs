@@ -1,0 +1,32 @@
+using Common.Datas.CollectionFactories.Activities;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Common.Updaters.Activities
+{
+    public class CommentOnMovieActivityFinder : ICommentActivityFinder
+    {
+        public ActivityData Find(IEnumerable<ActivityData> activities, Guid commentId)
+        {
+            if (activities == null)
+            {
+                return null;
+            }
+
+            return activities.FirstOrDefault(a => ActivityPredicate(a, commentId));
+        }
+
+        public bool ActivityPredicate(ActivityData activity, Guid commentId)
+        {
+            var commentMovieActivity = activity as CommentOnMovieData;
+
+            if (commentMovieActivity != null)
+            {
+                return commentMovieActivity.CommentId == commentId;
+            }
+
+            return false;
+        }
+    }
+}

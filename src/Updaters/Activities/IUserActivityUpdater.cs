@@ -1,0 +1,7 @@
+namespace Common.Updaters.Activities
+{
+    public interface IUserActivityUpdater
+    {
+        void Remove(string activityId);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.Updaters.Activities
+{
+    public enum LikeOnEnityActivityType
+    {
+        Movies,
+        News
+    }
+}

@@ -1,0 +1,27 @@
+using Common.Datas.CollectionFactories.Activities;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Common.Updaters.Activities
+{
+    public class LikeOnRoleNoteActivityFinder : ILikeOnRoleNoteActivityFinder
+    {
+        public ActivityData Find(IEnumerable<ActivityData> activities, string movieId, Guid roleNoteId, string likerId)
+        {
+            if (activities == null)
+            {
+                return null;
+            }
+
+            return activities.FirstOrDefault(a => ActivityPredicate(a, movieId, roleNoteId, likerId));
+        }
+
+        public bool ActivityPredicate(ActivityData activity, string movieId, Guid roleNoteId, string likerId)
+        {
+            var lrm = activity as LikeOnRoleNoteData;
+
+            return lrm != null && lrm.MovieId == movieId && lrm.RoleNote == roleNoteId && lrm.LikerId == likerId;
+        }
+    }
+}

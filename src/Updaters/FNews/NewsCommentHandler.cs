@@ -1,0 +1,171 @@
+using System;
+using System.Linq;
+using Common.Containers;
+using Common.Exceptions;
+using Common.Providers.Users;
+using Common.SharedObject;
+using Common.SharedObject.Conversations;
+using Common.Updaters.FNews;
+using Common.Updaters.Notes;
+using Evrifen.Service.Utilities;
+using Unity;
+using Common.Providers.FNews;
+using Common.Updaters.Activities;
+using Common.Updaters.Comments;
+
+namespace Common.Updaters.FNews
+{
+    public class NewsCommentHandler : IEntityCommentHandler
+    {
+        private readonly IElementCommentBuilder _elementCommentBuilder;
+        private readonly ICommentFactory _commentFactory;
+        private readonly INewsUpdater _newsUpdater;
+        private readonly INewsProvider _newsProvider;
+        private readonly IUserProvider _userProvider;
+
+        public NewsCommentHandler()
+        {
+            var containter = UnityContainerCommon.GetContainer();
+            _elementCommentBuilder = containter.Resolve<IElementCommentBuilder>();
+            _commentFactory = containter.Resolve<ICommentFactory>();
+            _newsUpdater = containter.Resolve<INewsUpdater>();
+            _newsProvider = containter.Resolve<INewsProvider>();
+            _userProvider = containter.Resolve<IUserProvider>();
+        }
+
+        public LocalComment AddComment(string commentator, string entityId, string comment)
+        {
+            if (Utility.IsNullOrEmpty(commentator))
+            {
+                throw new ArgumentNullException(nameof(commentator));
+            }
+
+            if (Utility.IsNullOrEmpty(entityId))
+            {
+                throw new ArgumentNullException(nameof(entityId));
+            }
+
+            if (Utility.IsNullOrEmpty(comment))
+            {
+                throw new ArgumentNullException(nameof(comment));
+            }
+
+            var commentaorConversation = _userProvider.GetUserByIdentifier(commentator);
+            if (commentaorConversation == null)
+            {
+                throw new UserNotExistException(commentator);
+            }
+
+            var news = _newsProvider.GetNews(entityId);
+            if (news == null)
+            {
+                throw new NewsNotExistException(entityId);
+            }
+
+            var newsComment = _commentFactory.CreateComment(commentaorConversation.Id, comment);
+            _elementCommentBuilder.AddComment(news, newsComment);
+
+            _newsUpdater.Update(news);
+
+            UnityContainerCommon.GetContainer()
+                .Resolve<ICommentOnNewsActivityUpdater>(GetUserParameter(commentaorConversation))
+                .Add(newsComment.Id, entityId, newsComment.Commentator);
+
+            return newsComment;
+        }
+
+        public void Remove(Guid id, string entityId)
+        {
+            if (Utility.IsNullOrEmpty(entityId))
+            {
+                throw new ArgumentNullException(nameof(entityId));
+            }
+
+            var news = _newsProvider.GetNews(entityId);
+            if (news == null)
+            {
+                throw new NewsNotExistException(entityId);
+            }
+
+            var newsComment = news.Comments?.FirstOrDefault(a => a.Id == id);
+            if (newsComment == null)
+            {
+                return;
+            }
+
+            _elementCommentBuilder.RemoveComment(news, id);
+            _newsUpdater.Update(news);
+
+            var userComment = _userProvider.GetUserByIdentifier(newsComment.Commentator);
+            if (userComment == null)
+            {
+                return;
+            }
+
+            UnityContainerCommon.GetContainer()
+                .Resolve<ICommentOnNewsActivityUpdater>(GetUserParameter(userComment))
+                .Remove(newsComment.Id);
+        }
+
+        public LocalComment AddCommentToComment(string entityId, Guid commentParentId, string commentator,
+            string comment)
+        {
+            if (Utility.IsNullOrEmpty(entityId))
+            {
+                throw new ArgumentNullException(nameof(entityId));
+            }
+
+            if (Utility.IsNullOrEmpty(comment))
+            {
+                throw new ArgumentNullException(nameof(comment));
+            }
+
+            var news = _newsProvider.GetNews(entityId);
+            if (news == null)
+            {
+                throw new NewsNotExistException(entityId);
+            }
+
+            var commentOfParent = news.Comments?.FirstOrDefault(a => a.Id == commentParentId);
+            if (commentOfParent == null)
+            {
+                throw new Exception($"comment with {commentParentId} does longer exist");
+            }
+
+            var commentToComment = _commentFactory.CreateComment(commentator, comment);
+            _elementCommentBuilder.AddComment(commentOfParent, commentToComment);
+
+            _newsUpdater.Update(news);
+
+            return commentToComment;
+        }
+
+        public void RemoveCommentFromComment(Guid commentId, Guid commentParentId, string entityId)
+        {
+            if (Utility.IsNullOrEmpty(entityId))
+            {
+                throw new ArgumentNullException(nameof(entityId));
+            }
+
+            var news = _newsProvider.GetNews(entityId);
+            if (news == null)
+            {
+                throw new NewsNotExistException(entityId);
+            }
+
+            var newsComment = news.Comments?.FirstOrDefault(a => a.Id == commentParentId);
+            if (newsComment == null)
+            {
+                throw new Exception($"comment with {commentParentId} does longer exist");
+            }
+
+            _elementCommentBuilder.RemoveComment(newsComment, commentId);
+            _newsUpdater.Update(news);
+        }
+
+        private static ParameterOverride GetUserParameter(object user)
+        {
+            return new ParameterOverride("user", user);
+        }
+    }
+}

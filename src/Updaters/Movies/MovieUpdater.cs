@@ -1,0 +1,15 @@
+using Common.Datas;
+using Common.Repository;
+using Common.SharedObject.Cinemas;
+
+namespace Common.Updaters.Movies
+{
+    public class MovieUpdater : IMovieUpdater
+    {
+        public void Update(Cinema cinema)
+        {
+            MongoContext.Instance.CinemaFactory.Update(cinema);
+            CinemaEntitiesCache.Instance.UpdateItem(cinema);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Updaters.Notes
+{
+    public interface IElementLikeBuilder
+    {
+        void BuildLike(ILikeables element, string liker, bool toLike);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.Updaters.Users
+{
+    public enum SubscribtionsManagerType
+    {
+        Users,
+        Movies
+    }
+}
