@@ -20,7 +20,7 @@ namespace Common.Factories
         {
             // The named registration and the parameter name must match the container setup,
             // otherwise Resolve throws.
-            _collectionLoader = UnityContainerCommon.GetContainer().Resolve<ICollectionLoader>(CollectionLoaderType.Category.ToString(), new Unity.ResolverOverride[]{ new Unity.ParameterOverride("pathFile", FilesResources.MovieCategoriesBack) });
+            _collectionLoader = UnityContainerCommon.GetContainer().Resolve<ICollectionLoader>(CollectionLoaderType.Category.ToString(), new Unity.Resolution.ResolverOverride[]{ new Unity.Resolution.ParameterOverride("pathFile", FilesResources.MovieCategoriesBack) });
         }
 
         public MovieItemLikedWithImage Create(MovieItemLiked model)

@@ -18,7 +18,7 @@ namespace Common.Factories
         public VodWithImageFactory()
         {
             // Resolve throws if the named registration or the "pathFile" parameter does not match.
-            _collectionLoader = UnityContainerCommon.GetContainer().Resolve<ICollectionLoader>(CollectionLoaderType.Vod.ToString(), new Unity.ResolverOverride[]{ new Unity.ParameterOverride("pathFile", FilesResources.Vods) });
+            _collectionLoader = UnityContainerCommon.GetContainer().Resolve<ICollectionLoader>(CollectionLoaderType.Vod.ToString(), new Unity.Resolution.ResolverOverride[]{ new Unity.Resolution.ParameterOverride("pathFile", FilesResources.Vods) });
         }
 
         public VodWithImage Create(Vod vod)

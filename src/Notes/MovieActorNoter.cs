@@ -11,7 +11,7 @@ using Common.Updaters.Notes;
 using NLog;
 using Evrifen.Service.Utilities;
 using Unity;
-using Title = Common.SharedObject.PersonBases.Title;
+using Unity.Resolution;
 
 namespace Common.Notes
 {

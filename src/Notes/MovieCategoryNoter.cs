@@ -19,6 +19,7 @@ using Common.Updaters.Activities;
 using Common.Updaters.Notes;
 using Evrifen.Service.Utilities;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Notes
 {

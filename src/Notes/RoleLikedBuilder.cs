@@ -8,7 +8,7 @@ using Common.Factories;
 using Common.Notes.Patterns;
 using NLog;
 using Unity;
-using Title = Common.SharedObject.PersonBases.Title;
+using Unity.Resolution;
 
 namespace Common.Notes
 {

@@ -10,6 +10,7 @@ using Common.Providers.Users;
 using Evrifen.Service.Utilities;
 using NLog;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Core.Activities
 {

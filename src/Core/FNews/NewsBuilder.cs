@@ -63,7 +63,7 @@ namespace Common.Core.FNews
                     if (actor != null) item.FavoritesActors.Add(actor as Common.Suggestions.Movies.FavoritesActors.ActorWithMovieLiked);
                 });
 
-                if (item.Provider == FeedProviders.Allocine) item.ProviderLogo = ImagesResources.AllocineLogo;
+                if (item.Provider == NewsProviderType.Allocine) item.ProviderLogo = ImagesResources.AllocineLogo;
             }
 
             return news;

@@ -31,7 +31,7 @@ namespace Common.Core.PhotoPropagers
 
             _castingPhotoPropager = container.Resolve<ICastingPhotoPropager>
                 (
-                    new Unity.ParameterOverride("logger", Logger)
+                    new Unity.Resolution.ParameterOverride("logger", Logger)
                 );
         }
 

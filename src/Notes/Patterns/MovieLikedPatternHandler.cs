@@ -15,6 +15,7 @@ using Common.Updaters.Activities;
 using Common.Updaters.Users;
 using Evrifen.Service.Utilities;
 using Unity;
+using Unity.Resolution;
 using NLog;
 
 namespace Common.Notes.Patterns

@@ -48,7 +48,7 @@ namespace Common.Providers.Users
             {
                 return MongoContext.Instance.UserConversationFactory.GetUserByEmail(identifier);
             }
-            if (container.Resolve<IValidator>(ValidatorType.Phone.ToString()).IsValid(identifier))
+            if (container.Resolve<IValidator>(ValidatorType.PhoneNumber.ToString()).IsValid(identifier))
             {
                 return MongoContext.Instance.UserConversationFactory.GetUserByPhoneNumber(identifier);
             }

@@ -5,7 +5,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using Common.SharedObject.Db;
 using Common.SharedObject.PersonBases;
 
 namespace Common.SharedObject.Conversations

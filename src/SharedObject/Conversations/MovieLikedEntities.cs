@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using Common.SharedObject.Db;
 using MoreLinq;
 
 namespace Common.SharedObject.Conversations

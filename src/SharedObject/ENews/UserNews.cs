@@ -23,7 +23,7 @@ namespace Common.SharedObject.ENews
                     newInfo.SetValue(this, info.GetValue(parent, null), null);
             }
 
-            ProviderLogo = Provider == NewsProviderType.AlloCine ? Resources.ImagesResources.AllocineLogo : string.Empty;
+            ProviderLogo = Provider == NewsProviderType.Allocine ? Resources.ImagesResources.AllocineLogo : string.Empty;
         }
 
 

@@ -40,8 +40,8 @@ namespace Common.Suggestions.Movies
                             endDate,
                             participants,
                             noteEntity,
-                            MoviesSorterType.OrderByDescendingReleaseAndSeance))
-                        .ToList(),
+                            MoviesSorterType.OrderByDescendingReleaseAndSeance)
+                        .ToList()),
                     user));
 
             handler.Build();

@@ -1,5 +1,4 @@
 using Common.Datas.CollectionFactories.Activities;
-using Common.Datas.Exceptions;
 using Evrifen.Service.Utilities;
 using System;
 using System.Linq;

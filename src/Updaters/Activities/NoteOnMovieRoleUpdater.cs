@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using Common.Containers;
 using Common.Datas.CollectionFactories.Activities;
-using Common.Datas.CollectionFactories.Activities.ActivityDataUpdaters;
 using Common.SharedObject.Conversations;
 using Common.Updaters.Users;
 using Unity;

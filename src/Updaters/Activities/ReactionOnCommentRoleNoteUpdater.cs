@@ -8,7 +8,6 @@
 using System;
 using Common.Containers;
 using Common.Datas.CollectionFactories.Activities;
-using Common.Datas.CollectionFactories.Activities.ActivityDataUpdaters;
 using Common.SharedObject.Conversations;
 using Unity;
 

@@ -9,6 +9,7 @@ using Common.Updaters.FNews;
 using Common.Updaters.Notes;
 using Evrifen.Service.Utilities;
 using Unity;
+using Unity.Resolution;
 using Common.Providers.FNews;
 using Common.Updaters.Activities;
 using Common.Updaters.Comments;

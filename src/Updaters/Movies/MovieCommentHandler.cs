@@ -11,6 +11,7 @@ using Common.Updaters.Comments;
 using Common.Updaters.Notes;
 using Common.Updaters.Users;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Updaters.Movies
 {

@@ -8,6 +8,7 @@ using Common.SharedObject.Conversations;
 using Common.Updaters.Activities;
 using Common.Updaters.Users;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Updaters.Movies
 {

@@ -9,6 +9,7 @@ using Common.Updaters.Likers;
 using Common.Updaters.Notes;
 using Common.Updaters.Users;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Updaters.Movies
 {

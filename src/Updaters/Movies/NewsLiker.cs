@@ -4,6 +4,7 @@ using Common.Providers.FNews;
 using Common.Providers.Users;
 using Common.Updaters.Notes;
 using Unity;
+using Unity.Resolution;
 using Common.SharedObject.ENews;
 using Common.Updaters.Activities;
 using Common.Updaters.FNews;

@@ -6,6 +6,7 @@ using Common.Datas;
 using Common.SharedObject;
 using Common.SharedObject.Conversations;
 using Unity;
+using Unity.Resolution;
 using Cinemas = Common.SharedObject.Cinemas;
 using PersonBases = Common.SharedObject.PersonBases;
 

@@ -5,6 +5,7 @@ using Common.Datas;
 using Common.SharedObject;
 using Common.SharedObject.Conversations;
 using Unity;
+using Unity.Resolution;
 using Cinemas = Common.SharedObject.Cinemas;
 
 namespace Common.Updaters.Notes

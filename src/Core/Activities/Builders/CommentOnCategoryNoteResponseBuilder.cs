@@ -7,6 +7,7 @@ using Common.Containers;
 using Common.Datas.CollectionFactories.Activities;
 using NLog;
 using Unity;
+using Unity.Resolution;
 using Common.Factories;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;

@@ -8,6 +8,7 @@ using Common.Datas.CollectionFactories.Activities;
 using Common.SharedObject.Conversations;
 using NLog;
 using Unity;
+using Unity.Resolution;
 using Common.SharedObject.Cinemas;
 
 namespace Common.Core.Activities.Builders

@@ -8,6 +8,7 @@ using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
 using NLog;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Core.Activities.Builders
 {

@@ -7,6 +7,7 @@ using Common.Datas.CollectionFactories.Activities;
 using Common.Containers;
 using NLog;
 using Unity;
+using Unity.Resolution;
 using Common.Factories;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;

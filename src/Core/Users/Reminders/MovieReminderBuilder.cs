@@ -8,6 +8,7 @@ using Common.Updaters.Movies;
 using Common.Updaters.Users;
 using Evrifen.Service.Utilities;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Core.Users.Reminders
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Common.Containers;
-using Common.Core.Mappers;
-using Common.Core.Services.Account;
 using Common.Exceptions;
 using Common.Providers.Users;
 using Common.SharedObject.Conversations;

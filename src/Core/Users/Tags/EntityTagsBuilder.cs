@@ -28,7 +28,7 @@ namespace Common.Core.Users.Tags
         {
             Logger = logger;
             Validator = UnityContainerCommon.GetContainer().Resolve<IUserTagsValidator>(
-                new Unity.ParameterOverride("logger", logger));
+                new Unity.Resolution.ParameterOverride("logger", logger));
         }
 
         protected List<string> GetTagNames(UserConversations user)

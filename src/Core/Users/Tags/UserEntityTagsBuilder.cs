@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Core.Mappers;
 using Common.Exceptions;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;

@@ -4,6 +4,7 @@ using Common.Containers;
 using Common.Core.Note;
 using Common.SharedObject.Award;
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Core.Users.Suggestions.Movies.Builders
 {

@@ -1,0 +1,6 @@
+namespace Common.Core.Activities
+{
+    public interface IActivityEntityItem
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Core.Extractors
+{
+    public interface IEntityExtractable
+    {
+    }
+}

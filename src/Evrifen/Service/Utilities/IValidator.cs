@@ -1,0 +1,7 @@
+namespace Evrifen.Service.Utilities
+{
+    public interface IValidator
+    {
+        bool IsValid(string value);
+    }
+}

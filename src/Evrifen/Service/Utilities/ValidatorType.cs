@@ -1,0 +1,8 @@
+namespace Evrifen.Service.Utilities
+{
+    public enum ValidatorType
+    {
+        Email,
+        PhoneNumber
+    }
+}

@@ -1,0 +1,8 @@
+namespace Evrifen.Teamcity.Loggers
+{
+    public interface IProviderLogger
+    {
+        void Info(string message);
+        void Error(string message);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.SharedObject.Conversations
+{
+    public interface IAddableToUserElements
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Common.Datas;
+using Common.Datas.CollectionFactories.Users;
+
+namespace Common.Updaters.Users
+{
+    public class UserTrackingUpdater : IUserTrackingUpdater
+    {
+        public void Update(UserTracking user)
+        {
+            MongoContext.Instance.UserTracking.UpdateTracking(user);
+        }
+    }
+}
