@@ -1,0 +1,44 @@
+using System;
+using Common.Containers;
+using Common.Datas;
+using Common.Repository;
+using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations;
+using Common.Updaters.Accounts;
+using Unity;
+
+namespace Common.Tests
+{
+    /// <summary>Stores the members and movies that a test needs, each with names of its own.</summary>
+    public static class TestData
+    {
+        public static IUnityContainer Container => UnityContainerCommon.GetContainer();
+
+        public static string Unique(string prefix) => $"{prefix}{Guid.NewGuid():N}";
+
+        public static UserConversations NewUser(string phoneNumber = null)
+        {
+            var user = new UserConversations("Ada", Unique("Lovelace"), Unique("ada.") + "@example.org",
+                new byte[] { 1 }, new byte[] { 2 });
+            user.PhoneNumber.PhoneNumber = phoneNumber;
+            Container.Resolve<IAccountBuilder>().CreateAccount(user);
+            return user;
+        }
+
+        public static UserConversations Reload(UserConversations user) =>
+            MongoContext.Instance.UserConversationFactory.GetUserByUserId(user.Id);
+
+        /// <summary>A movie stored in the Cinema collection and in the cache that the readers scan.</summary>
+        public static Cinema NewMovie(Action<Cinema> fill = null)
+        {
+            var movie = new Cinema { Name = Unique("Movie "), Link = Unique("http://movies.example/") };
+            fill?.Invoke(movie);
+            MongoContext.Instance.CinemaFactory.Add(movie);
+            CinemaEntitiesCache.Instance.UpdateItem(movie);
+            return movie;
+        }
+
+        public static Cinema ReloadMovie(Cinema movie) =>
+            MongoContext.Instance.CinemaFactory.GetCinemaById(movie.Id);
+    }
+}
