@@ -8,6 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -20,7 +21,7 @@ namespace Common.FilesMapper
     public class FilesOpinionMapper
     {
         private static FilesOpinionMapper instance;
-        private const string Directory = @"D:\CineBotData\Critics\";
+        private static readonly string Directory = ConfigurationManager.AppSettings["critics-location"] is string folder ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder) : @"D:\CineBotData\Critics\";
         /// <summary>
         /// Created on first access with no locking, so concurrent first calls may each build and
         /// load an instance.
