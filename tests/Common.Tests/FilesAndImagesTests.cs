@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -26,6 +25,7 @@ using Common.SharedObject.ESeries;
 using Common.SharedObject.PersonBases;
 using Common.SharedObject.Persons;
 using OpenQA.Selenium;
+using OpenQA.Selenium.Remote;
 using Unity;
 using Unity.Resolution;
 using Xunit;
@@ -220,7 +220,7 @@ namespace Common.Tests
         }
 
         /// <summary>A browser that shows a fixed page and finds any element it is asked for.</summary>
-        private class FakeDriver : IWebDriver, IWebElement
+        private class FakeDriver : IWebDriver
         {
             public string SoughtXPath;
             public string Url { get; set; }
@@ -228,7 +228,7 @@ namespace Common.Tests
             public IWebElement FindElement(By by)
             {
                 SoughtXPath = by.ToString().Replace("By.XPath: ", "");
-                return this;
+                return new RemoteWebElement(null, "element");
             }
             public ReadOnlyCollection<IWebElement> FindElements(By by) => new ReadOnlyCollection<IWebElement>(new IWebElement[] { FindElement(by) });
             public string Title => "";
@@ -240,20 +240,6 @@ namespace Common.Tests
             public IOptions Manage() => throw new NotSupportedException();
             public INavigation Navigate() => throw new NotSupportedException();
             public ITargetLocator SwitchTo() => throw new NotSupportedException();
-            public string TagName => "table";
-            public string Text => "";
-            public bool Enabled => true;
-            public bool Selected => false;
-            public Point Location => Point.Empty;
-            public Size Size => Size.Empty;
-            public bool Displayed => true;
-            public void Clear() { }
-            public void SendKeys(string text) { }
-            public void Submit() { }
-            public void Click() { }
-            public string GetAttribute(string attributeName) => null;
-            public string GetProperty(string propertyName) => null;
-            public string GetCssValue(string propertyName) => null;
         }
     }
 }
