@@ -132,7 +132,7 @@ namespace Common.Tests
             var url = NewMovie().Link;
             var contacts = user.Contacts;
             contacts.AddProposedMovie(contact.Id, url, UserPropagatedItemState.sent);
-            var booked = new MovieProjectedBooked { Url = url, Time = DateTime.Now.Date.AddDays(1), Contacts = { contact.Id } };
+            var booked = new MovieProjectedBooked { Url = url, Time = DateTime.Now.Date.AddDays(3), Contacts = { contact.Id } };
             contacts.AddBookedItem(booked, UserPropagatedItemState.sent);
             contacts.UpdateSeanceBookedItem(new MovieProjectedBooked
             {
