@@ -352,66 +352,67 @@ namespace Common.Containers
                 ActivityModelType.AddAsMovieAreadyWatched.ToString(),
                 new InjectionConstructor(builderParameters));
 
-            var movieConversationUpdaterParameters = new InjectionConstructor(
+            // a fresh InjectionConstructor per registration: Unity binds each instance to the last type it was registered with
+            InjectionConstructor movieConversationUpdaterParameters() => new InjectionConstructor(
                 new ResolvedParameter<UserConversations>());
 
             container.RegisterType<ICommentOnNewsActivityUpdater, CommentOnNewsActivityUpdater>
-                (movieConversationUpdaterParameters);
+                (movieConversationUpdaterParameters());
 
             container.RegisterType<ICommentOnMovieActivityUpdater, CommentOnMovieActivityUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<ICommentOnCategoryNoteUpdater, CommentOnCategoryNoteUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<IReactionOnCommentCategoryUpdater, ReactionOnCommentCategoryUpdater>(
-               movieConversationUpdaterParameters);
+               movieConversationUpdaterParameters());
 
             container.RegisterType<ICommentOnRoleNoteUpdater, CommentOnRoleNoteUpdater>(
-               movieConversationUpdaterParameters);
+               movieConversationUpdaterParameters());
 
             container.RegisterType<IReactionOnCommentRoleNoteUpdater, ReactionOnCommentRoleNoteUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<IReactionOnCommentMovieUpdater, ReactionOnCommentMovieUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<ILikeOnNewsActivityUpdater, LikeOnNewsActivityUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<ILikeOnMovieActivityUpdater, LikeOnMovieActivityUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<ILikeOnCategoryNoteActivityUpdater, LikeOnCategoryNoteUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<ILikeOnRoleNoteActivityUpdater, LikeOnRoleNoteActivityUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<INoteOnMovieCategoryActivityUpdater, NoteOnMovieCategoryUpdater>(
-                movieConversationUpdaterParameters);
+                movieConversationUpdaterParameters());
 
             container.RegisterType<INoteOnMovieRoleUpdater, NoteOnMovieRoleUpdater>(
-               movieConversationUpdaterParameters);
+               movieConversationUpdaterParameters());
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsFavoriteMovieActivityUpdater>
-                (ElementLikedMovieType.AlreadySeenAndMyFavorite.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AlreadySeenAndMyFavorite.ToString(), movieConversationUpdaterParameters());
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieAreadyWatchedActivityUpdater>
-                (ElementLikedMovieType.AreadySeen.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AreadySeen.ToString(), movieConversationUpdaterParameters());
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieAreadyWatchedActivityUpdater>
-                (ElementLikedMovieType.AlreadySeenAndLiked.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AlreadySeenAndLiked.ToString(), movieConversationUpdaterParameters());
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieAreadyWatchedActivityUpdater>
-                (ElementLikedMovieType.AlreadySeenAndLoved.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AlreadySeenAndLoved.ToString(), movieConversationUpdaterParameters());
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieToWatchActivityUpdater>
-                (ElementLikedMovieType.MustToSee.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.MustToSee.ToString(), movieConversationUpdaterParameters());
 
             container.RegisterType<IActivityFactory, ActivityFactory>();
 
-            container.RegisterType<IMovieLikedAdderProvider, MovieLikedAdderProvider>(movieConversationUpdaterParameters);
+            container.RegisterType<IMovieLikedAdderProvider, MovieLikedAdderProvider>(movieConversationUpdaterParameters());
 
             container.RegisterType<IMovieLikedUpdater, MovieLikedUpdater>
                 (new InjectionConstructor(new ResolvedParameter<UserConversations>()));
