@@ -46,14 +46,14 @@ namespace Common.Updaters.Movies
                 throw new NewsNotExistException(entityId);
             }
 
-            _elementyLikeBuilder.BuildLike(news, liker, tolike);
-            _newsUpdater.Update(news);
-
             var user = _userProvider.GetUserByIdentifier(liker);
             if (user == null)
             {
                 throw new UserNotExistException(liker);
             }
+
+            _elementyLikeBuilder.BuildLike(news, liker, tolike);
+            _newsUpdater.Update(news);
 
             if (tolike)
             {
