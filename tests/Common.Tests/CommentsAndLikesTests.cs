@@ -3,6 +3,7 @@ using System.Linq;
 using Common.Datas;
 using Common.Datas.CollectionFactories.Activities;
 using Common.Exceptions;
+using Common.Repository;
 using Common.SharedObject;
 using Common.SharedObject.Conversations;
 using Common.SharedObject.ENews;
@@ -77,6 +78,7 @@ namespace Common.Tests
 
             Assert.Equal(new[] { reply.Id }, ReloadMovie(movie).Comments.Single(a => a.Id == comment.Id).Comments.Select(a => a.Id));
             Assert.Equal(new[] { reply.Id }, MovieCopy(user, movie.Link).Comments.Single(a => a.Id == comment.Id).Comments.Select(a => a.Id));
+            Assert.Equal(reply.Id, CinemaEntitiesCache.Instance.Single(a => a.Id == movie.Id).Comments.Single().Comments.Single().Id);
             Assert.Single(Activities<CommentOnMovieData>(user, a => a.CommentId == comment.Id && a.MovieId == movie.Id));
             Assert.Single(Activities<ReactionOnCommentMovieData>(other,
                 a => a.ReactionId == reply.Id && a.CommentParentId == comment.Id && a.CommentatorParentId == user.Id));
