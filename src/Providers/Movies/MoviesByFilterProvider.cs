@@ -58,7 +58,7 @@ namespace Common.Providers.Movies
                     if (!categories.Any() || a.Categories.Any(b => categories.Any(c => b.Name.ToLower() == c)))
                     {
                                 
-                        if (!tags.Any() || (a.Tags != null && a.Tags.Any(b=>tags.Any(c=>b.ToLower() == c))))
+                        if (!tags.Any() || (a.Tags != null && a.Tags.Any(b=>tags.Any(c=>b.ToLower() == c.ToLower()))))
                         {
                             if ((startDate == DateTime.MinValue && endDate == DateTime.MinValue) || (a.ReleaseDate >= startDate && a.ReleaseDate <= endDate))
                             {

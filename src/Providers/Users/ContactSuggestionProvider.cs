@@ -25,7 +25,7 @@ namespace Common.Providers.Users
                     .Where(a => a.Id != userid && (a.Subscribtions == null || a.Subscribtions.Users == null ||
                                 a.Subscribtions.Users.Subscribers == null ||
                                                    a.Subscribtions.Users.Subscribers != null &&
-                                                   !a.Subscribtions.Users.Subscriptions.Contains(userid)) &&
+                                                   !a.Subscribtions.Users.Subscribers.Contains(userid)) &&
                                 (a.CategoriesLikedForMovies != null &&
                                  a.CategoriesLikedForMovies.Elements != null &&
                                  a.CategoriesLikedForMovies.Elements.Any(b => categories.Contains(b.Name))
@@ -47,7 +47,7 @@ namespace Common.Providers.Users
                     .Where(a => a.Id != userid && (a.Subscribtions == null || a.Subscribtions.Users == null ||
                                                    a.Subscribtions.Users.Subscribers == null ||
                                                    a.Subscribtions.Users.Subscribers != null &&
-                                                   !a.Subscribtions.Users.Subscriptions.Contains(userid)) && a.Activities != null).ToList().OrderByDescending(a => a.Activities.Count).ToList();
+                                                   !a.Subscribtions.Users.Subscribers.Contains(userid)) && a.Activities != null).ToList().OrderByDescending(a => a.Activities.Count).ToList();
         }
     }
 }

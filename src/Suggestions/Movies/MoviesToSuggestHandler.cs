@@ -60,15 +60,15 @@ namespace Common.Suggestions.Movies
 
         void ResetFromDatabase()
         {
+            if (OutPutMovies == null)
+
+                OutPutMovies = new MoviesRepository();
+
             _moviesToSuggest.Items.ForEach(item =>
             {
                 var movie = _request.InputMovies.Items.SingleOrDefault(a => a.Link == item.Link);
 
                 if (movie == null) return;
-                
-                if (OutPutMovies == null)
-
-                    OutPutMovies = new MoviesRepository();
 
                 OutPutMovies.Items.Add(movie);
             });
