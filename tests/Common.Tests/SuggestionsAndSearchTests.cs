@@ -208,7 +208,9 @@ namespace Common.Tests
             }
             Liked(favourite, ElementLikedMovieType.AlreadySeenAndMyFavorite).Likes.Add(new Like { Liker = user.Id });
             Liked(toSee, ElementLikedMovieType.MustToSee);
-            Liked(commented, ElementLikedMovieType.AreadySeen).Comments.Add(new LocalComment());
+            var seen = Liked(commented, ElementLikedMovieType.AreadySeen);
+            seen.Comments.Add(new LocalComment());
+            seen.LocalCritics.Elements.Add(new MovieItemLiked { Degree = 4, Type = EvaluateElementType.General });
             MongoContext.Instance.UserConversationFactory.UpdateUser(user);
 
             var lists = new UserMoviesProvider(Container.Resolve<IUserProvider>(), Container.Resolve<IMoviesProvider>());
@@ -216,7 +218,7 @@ namespace Common.Tests
             Assert.Equal(toSee.Link, lists.GetMoviesToWatch(user.Id, 0, 10).Single().Item3.Link);
             Assert.Equal(favourite.Link, lists.GetLikedMovies(user.Id, 0, 10).Single().Item2.GetLink());
             Assert.Equal(commented.Link, lists.GetCommentedMovies(user.Id, 0, 10).Single().Item1);
-            Assert.Empty(lists.GetNotedMovies(user.Id, 0, 10));
+            Assert.Equal(commented.Link, lists.GetNotedMovies(user.Id, 0, 10).Single().Item1);
         }
 
         [Fact]
@@ -232,6 +234,7 @@ namespace Common.Tests
             var thisWeek = Container.Resolve<IMoviesScheduledProvider>("ThisWeek").GetMovies();
             Assert.Contains(thisWeek, a => a.Id == gone.Id);
             Assert.DoesNotContain(thisWeek, a => a.Id == showing.Id);
+            Assert.Contains(MongoContext.Instance.CinemaFactory.GetMoviesProjectedThisWeek(), a => a.Id == gone.Id);
         }
     
         [Fact]
@@ -241,6 +244,9 @@ namespace Common.Tests
             var tag = Unique("tag");
             var user = NewUserLiking(genre, tag, 5);
             var movie = NewMovieIn(genre, a => a.Tags.Add(tag));
+            var seen = NewMovieIn(genre, a => a.Tags.Add(tag));
+            user.Movies.Elements.Add(new MovieLiked { Movie = new FilmBase { Name = seen.Name, Link = seen.Link } });
+            MongoContext.Instance.UserConversationFactory.UpdateUser(user);
             NewMovieIn(genre, a => { a.Tags.Add(tag); a.Photo = null; });
             NewMovieIn(genre, a => { a.Tags.Add(tag); a.ReleaseDate = DateTime.Now; });
             NewMovieIn(genre);
@@ -249,7 +255,7 @@ namespace Common.Tests
                 provider.GetMovies(member, DateTime.MinValue, DateTime.MinValue, null, null, 0, 10).Select(a => a.Id).ToList();
 
             Assert.Equal(new[] { movie.Id }, Suggest(user));
-            Assert.Equal(3, MongoContext.Instance.MoviesToSuggest.GetMoviesToSuggest(user.Id).Items.Count);
+            Assert.Equal(4, MongoContext.Instance.MoviesToSuggest.GetMoviesToSuggest(user.Id).Items.Select(a => a.Link).Distinct().Count());
             Assert.Equal(new[] { movie.Id }, Suggest(user));
 
             var early = NewUserLiking(Unique("genre"), tag, 5);
@@ -382,6 +388,7 @@ namespace Common.Tests
 
             var persons = MongoContext.Instance.PersonFactory;
             var person = StorePerson(Unique("Eve "), null);
+            Assert.Contains(persons.GetPersonsWithoutPhoto(0, int.MaxValue), a => a.Id == person.Id);
             persons.AddPerson(new Person { FullName = person.FullName, Link = person.Link, Photo = "http://photos.example/eve.png" });
             Assert.Equal(person.Id, persons.GetPersonByName(person.FullName.ToUpper()).Id);
             Assert.Equal("http://photos.example/eve.png", persons.GetPersonsByNames(new List<string> { person.FullName }).Single().Photo);
