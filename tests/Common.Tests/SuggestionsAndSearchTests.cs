@@ -236,7 +236,7 @@ namespace Common.Tests
             Assert.DoesNotContain(thisWeek, a => a.Id == showing.Id);
             Assert.Contains(MongoContext.Instance.CinemaFactory.GetMoviesProjectedThisWeek(), a => a.Id == gone.Id);
         }
-    
+
         [Fact]
         public void MovieCandidatesFollowTheMemberTastesAndAreStoredForThem()
         {
@@ -305,11 +305,6 @@ namespace Common.Tests
             var movie = NewMovieIn(genre, a => { a.Tags.Add("Old"); a.SeanceNumber = int.MaxValue; });
             var link = movie.Link;
 
-            cinemas.AddMovieTag(link, "Noir");
-            cinemas.AddMovieTag(link, "noir");
-            cinemas.RemoveMovieTag(link, "Old");
-            Assert.Equal(new[] { "Noir" }, ReloadMovie(movie).Tags);
-
             Assert.Single(cinemas.GetMovieByUrls(new[] { link }));
             Assert.Single(cinemas.GetCinemaForUserByUrls(new List<string> { link }));
             Assert.Equal(movie.Id, cinemas.GetProjectedCinemaByName(movie.Name.ToUpper()).Id);
@@ -321,6 +316,10 @@ namespace Common.Tests
             Assert.Contains(cinemas.GetProjectedMovies(window[0], window[1], 0, int.MaxValue), a => a.Id == movie.Id);
             Assert.Contains(cinemas.GetProjectedMinimizedMovies(window[0], window[1], 0, int.MaxValue), a => a.Id == movie.Id);
 
+            cinemas.AddMovieTag(link, "Noir");
+            cinemas.AddMovieTag(link, "noir");
+            cinemas.RemoveMovieTag(link, "Old");
+            Assert.Equal(new[] { "Noir" }, ReloadMovie(movie).Tags);
             cinemas.Add(new Cinema { Name = movie.Name, Link = link });
             Assert.Equal(movie.Id, cinemas.GetCinemaByUrl(link).Id);
             Assert.Empty(ReloadMovie(movie).Tags);
