@@ -265,8 +265,8 @@ namespace Common.Tests
             Assert.Equal(new[] { late.Id }, Suggest(early));
         }
 
-        // Needs the award and VOD image files that issue 7 ("Files and images") makes available.
-        [Fact(Skip = "award and VOD image files are not reachable yet (issue 7)")]
+        // Reads the award and VOD image files that issue 7 ("Files and images") ships with src/ (setting files-location).
+        [Fact]
         public void MoviesAreSuggestedWithTagsFavouriteActorsAwardsAndVods()
         {
             var genre = Unique("genre");
@@ -292,8 +292,8 @@ namespace Common.Tests
             Assert.Equal(new[] { "other" }, suggested.OthersTags);
             Assert.Equal(Star.Photo, suggested.Actors.Single().Actor.Photo);
             Assert.Equal(seen.Movie.Link, suggested.Actors.Single().Movies.Single().Movie.Link);
-            Assert.Equal("Oscar", suggested.Awards.Single().Name);
-            Assert.Equal("Netflix", suggested.Vods.Single().Provider);
+            Assert.EndsWith("Awards/oscar.png", suggested.Awards.Single().Image);
+            Assert.EndsWith("MovieVodProviders/netflix.png", suggested.Vods.Single().Image);
             Assert.Throws<UserNotExistException>(() => builder.GetMovies(NoMember, 0, 10));
         }
 
