@@ -5,6 +5,7 @@ using Common.Core.Activities.Models;
 using Common.Datas.CollectionFactories.Activities;
 using Common.SharedObject.Conversations;
 using Evrifen.Service.Utilities;
+using MoreLinq;
 using NLog;
 
 namespace Common.Core.Activities.Builders
@@ -56,7 +57,7 @@ namespace Common.Core.Activities.Builders
             }
 
             var activitiesList =
-                contacts.Union(subscribtions)
+                contacts.Union(subscribtions).DistinctBy(a => a.Id)
                     .SelectMany(a => (a.Activities))
                     .OrderByDescending(a => a.Date)
                     .Skip(start).Take(offset)
