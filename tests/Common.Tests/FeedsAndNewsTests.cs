@@ -176,6 +176,7 @@ namespace Common.Tests
             d.Contacts.Users.Add(s.B.Id);
             MongoContext.Instance.UserConversationFactory.UpdateUser(d);
             Container.Resolve<ISubscribtionsManager>("Users").Subscribe(d.Id, s.C.Id);
+            Container.Resolve<ISubscribtionsManager>("Users").Subscribe(d.Id, s.B.Id);
             Container.Resolve<IEntityLiker>("Movie").Like(d.Id, s.Movie.Id);
 
             var expected = Feed("UserOnly", s.B.Id).Concat(Feed("UserOnly", s.C.Id)).OrderByDescending(r => r.Date);
@@ -244,7 +245,7 @@ namespace Common.Tests
                 n.Persons.Add(new PersonBase { Id = s.Actor.Id, FullName = s.Actor.FullName });
                 n.Provider = NewsProviderType.Allocine;
             });
-            NewNews(top.AddSeconds(-2), n => n.Images.Clear());
+            var noImage = NewNews(top.AddSeconds(-2), n => n.Images.Clear());
 
             var builder = Container.Resolve<INewsBuilder>();
             var forA = builder.GetNews(s.A.Id, 0, 2).ToList();
@@ -256,6 +257,7 @@ namespace Common.Tests
             var anonymous = builder.GetNews("", 1, 1).Single();
             Assert.Equal(aboutActor.Link, anonymous.Link);
             Assert.Empty(anonymous.FavoritesActors);
+            Assert.DoesNotContain(builder.GetNews("", 0, 3), n => n.Link == noImage.Link);
         }
 
         [Fact]
@@ -263,25 +265,32 @@ namespace Common.Tests
         {
             var user = NewUser();
             var movie = NewMovie();
-            var actor = new Actor { Id = NewId(), FullName = Unique("Actor "), Link = Unique("http://persons.example/") };
+            var actor = new Actor { Id = NewId(), FullName = "Gabin", Link = Unique("http://persons.example/") };
             var cinema = NewMovie(m => m.Actors = new List<Actor> { actor });
             Container.Resolve<IMovieLikedPatternHandler>(Logger)
                 .Build(user.Id, movie.Id, ElementLikedMovieType.AlreadySeenAndLiked.ToString(), 5);
             user = Reload(user);
+            user.TagsLikedForMovies.Elements.Add(new ElementLiked { Name = "polar", Degree = 5 });
+            user.Persons.Elements.Add(new PersonLiked { FullName = "Delon", Degree = 4 });
 
             var old = new News { Link = Unique("l"), Title = movie.Name, Date = DateTime.Now.AddDays(-2) };
             var plain = new News { Link = Unique("l"), Title = "nothing", Date = DateTime.Now };
             var onMovie = new News { Link = Unique("l"), Title = "about " + movie.Name, Date = DateTime.Now };
             var onActor = new News { Link = Unique("l"), Title = "t", Content = actor.FullName + " says", Date = DateTime.Now };
+            var onTag = new News { Link = Unique("l"), Title = "t", Description = "un polar", Date = DateTime.Now };
+            var onPerson = new News { Link = Unique("l"), Title = "Delon", Date = DateTime.Now };
             var again = new News { Link = onMovie.Link, Title = "copy", Date = DateTime.Now };
 
-            var digest = new UserNewsFactory(new[] { old, plain, onMovie, onActor, again }, user, new List<Cinema> { cinema });
+            var news = new[] { old, plain, onMovie, onActor, onTag, onPerson, again };
+            var digest = new UserNewsFactory(news, user, new List<Cinema> { cinema });
             digest.Compute();
 
-            Assert.Equal(new[] { onMovie, onActor, old, plain }, digest.UserNews.Select(n => n.News));
-            Assert.Equal(new[] { 4, 3, 0, 0 }, digest.UserNews.Select(n => n.Level));
+            Assert.Equal(new[] { onMovie, onActor, onTag, onPerson, old, plain }, digest.UserNews.Select(n => n.News));
+            Assert.Equal(new[] { 4, 3, 2, 1, 0, 0 }, digest.UserNews.Select(n => n.Level));
             Assert.Contains($"parle de '{movie.Name}'", digest.Text);
             Assert.Contains($"'{actor.FullName}' qui a joué dans le film {cinema.Name}", digest.Text);
+            Assert.Contains("évoque le thème de 'polar'", digest.Text);
+            Assert.DoesNotContain("Delon", digest.Text);
             Assert.EndsWith("Et d'autres news qui peuvent vous intéresser.", digest.Text);
 
             var none = new UserNewsFactory(new[] { plain }, user);
