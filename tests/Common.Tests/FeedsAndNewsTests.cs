@@ -11,6 +11,7 @@ using Common.ENews;
 using Common.Exceptions;
 using Common.Notes;
 using Common.Notes.Patterns;
+using Common.Resources;
 using Common.SharedObject;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
@@ -76,13 +77,20 @@ namespace Common.Tests
             return s;
         }
 
-        /// <summary>The category images file is fetched from the web service; the container keeps the first
-        /// "Category" loader, so a local copy is loaded here through the loader's own entry point.</summary>
+        /// <summary>The "Category" loader is kept by the container once built. It is built here over the
+        /// library's own file when that file can be read, otherwise over a local copy.</summary>
         private static ICollectionLoader LoadCategories()
         {
-            var path = Path.Combine(Path.GetTempPath(), "movie.categories.back.json");
-            File.WriteAllText(path, "{\"Categories\":[{\"Category\":{\"Name\":\"Scenario\",\"Image\":\"scenario.png\"}}]}");
-            return Container.Resolve<ICollectionLoader>("Category", new ParameterOverride("pathFile", path));
+            try
+            {
+                return Container.Resolve<ICollectionLoader>("Category", new ParameterOverride("pathFile", FilesResources.MovieCategoriesBack));
+            }
+            catch (ResolutionFailedException)
+            {
+                var path = Path.Combine(Path.GetTempPath(), "movie.categories.back.json");
+                File.WriteAllText(path, "{\"Categories\":[{\"Category\":{\"Name\":\"Scenario\",\"Image\":\"scenario.png\"}}]}");
+                return Container.Resolve<ICollectionLoader>("Category", new ParameterOverride("pathFile", path));
+            }
         }
 
         private static IMovieElementNoter Noter(string type, Scene s) =>
