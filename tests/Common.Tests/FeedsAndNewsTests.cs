@@ -77,21 +77,8 @@ namespace Common.Tests
             return s;
         }
 
-        /// <summary>The "Category" loader is kept by the container once built. It is built here over the
-        /// library's own file when that file can be read, otherwise over a local copy.</summary>
-        private static ICollectionLoader LoadCategories()
-        {
-            try
-            {
-                return Container.Resolve<ICollectionLoader>("Category", new ParameterOverride("pathFile", FilesResources.MovieCategoriesBack));
-            }
-            catch (ResolutionFailedException)
-            {
-                var path = Path.Combine(Path.GetTempPath(), "movie.categories.back.json");
-                File.WriteAllText(path, "{\"Categories\":[{\"Category\":{\"Name\":\"Scenario\",\"Image\":\"scenario.png\"}}]}");
-                return Container.Resolve<ICollectionLoader>("Category", new ParameterOverride("pathFile", path));
-            }
-        }
+        private static ICollectionLoader LoadCategories() =>
+            Container.Resolve<ICollectionLoader>("Category", new ParameterOverride("pathFile", FilesResources.MovieCategoriesBack));
 
         private static IMovieElementNoter Noter(string type, Scene s) =>
             Container.Resolve<IMovieElementNoter>(type, new ParameterOverride("identifier", s.A.Id),
