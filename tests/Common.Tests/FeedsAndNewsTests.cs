@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Common.Core.Activities.Builders;
 using Common.Core.Activities.Models;
