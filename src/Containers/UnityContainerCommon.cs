@@ -352,66 +352,67 @@ namespace Common.Containers
                 ActivityModelType.AddAsMovieAreadyWatched.ToString(),
                 new InjectionConstructor(builderParameters));
 
-            var movieConversationUpdaterParameters = new InjectionConstructor(
-                new ResolvedParameter<UserConversations>());
+            // One InjectionConstructor serves one registration only (Unity binds it to the type it is
+            // first registered with), so each registration below builds its own from these parameters.
+            var movieConversationUpdaterParameters = new object[] { new ResolvedParameter<UserConversations>() };
 
             container.RegisterType<ICommentOnNewsActivityUpdater, CommentOnNewsActivityUpdater>
-                (movieConversationUpdaterParameters);
+                (new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<ICommentOnMovieActivityUpdater, CommentOnMovieActivityUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<ICommentOnCategoryNoteUpdater, CommentOnCategoryNoteUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IReactionOnCommentCategoryUpdater, ReactionOnCommentCategoryUpdater>(
-               movieConversationUpdaterParameters);
+               new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<ICommentOnRoleNoteUpdater, CommentOnRoleNoteUpdater>(
-               movieConversationUpdaterParameters);
+               new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IReactionOnCommentRoleNoteUpdater, ReactionOnCommentRoleNoteUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IReactionOnCommentMovieUpdater, ReactionOnCommentMovieUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<ILikeOnNewsActivityUpdater, LikeOnNewsActivityUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<ILikeOnMovieActivityUpdater, LikeOnMovieActivityUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<ILikeOnCategoryNoteActivityUpdater, LikeOnCategoryNoteUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<ILikeOnRoleNoteActivityUpdater, LikeOnRoleNoteActivityUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<INoteOnMovieCategoryActivityUpdater, NoteOnMovieCategoryUpdater>(
-                movieConversationUpdaterParameters);
+                new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<INoteOnMovieRoleUpdater, NoteOnMovieRoleUpdater>(
-               movieConversationUpdaterParameters);
+               new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsFavoriteMovieActivityUpdater>
-                (ElementLikedMovieType.AlreadySeenAndMyFavorite.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AlreadySeenAndMyFavorite.ToString(), new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieAreadyWatchedActivityUpdater>
-                (ElementLikedMovieType.AreadySeen.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AreadySeen.ToString(), new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieAreadyWatchedActivityUpdater>
-                (ElementLikedMovieType.AlreadySeenAndLiked.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AlreadySeenAndLiked.ToString(), new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieAreadyWatchedActivityUpdater>
-                (ElementLikedMovieType.AlreadySeenAndLoved.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.AlreadySeenAndLoved.ToString(), new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IAddMovieActivityUpdater, AddAsMovieToWatchActivityUpdater>
-                (ElementLikedMovieType.MustToSee.ToString(), movieConversationUpdaterParameters);
+                (ElementLikedMovieType.MustToSee.ToString(), new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IActivityFactory, ActivityFactory>();
 
-            container.RegisterType<IMovieLikedAdderProvider, MovieLikedAdderProvider>(movieConversationUpdaterParameters);
+            container.RegisterType<IMovieLikedAdderProvider, MovieLikedAdderProvider>(new InjectionConstructor(movieConversationUpdaterParameters));
 
             container.RegisterType<IMovieLikedUpdater, MovieLikedUpdater>
                 (new InjectionConstructor(new ResolvedParameter<UserConversations>()));
