@@ -181,22 +181,24 @@ namespace Common.Notes
         }
 
         /// <summary>
-        /// The comment is removed from both stores first. Its activity is removed only when the
-        /// item has an id, the comment is found among the item's top-level comments, and its author
-        /// resolves to a user.
+        /// The comment is looked up among the item's top-level comments, then removed from both
+        /// stores and committed. Its activity is removed only when the item has an id, the comment
+        /// was found, and its author resolves to a user.
         /// </summary>
         public override void RemoveCommentFromNote(Guid elementId, Guid commentId)
         {
             ElementBaseLiked movieItemLiked = GetElementLiked(elementId);
+            LocalComment localComment = movieItemLiked.Comments.FirstOrDefault(a => a.Id == commentId);
 
             new MovieLikedEvaluatorItemRepositoryPusher(User, movieItemLiked, Movie.GetLink())
                 .RemoveComment(commentId);
             new MovieEvaluatorItemRepositoryPusher(User, movieItemLiked, Movie).RemoveComment(commentId);
 
+            Commit();
+
             if (!movieItemLiked.Id.HasValue)
                 return;
 
-            LocalComment localComment = movieItemLiked.Comments.FirstOrDefault(a => a.Id == commentId);
             if (localComment == null)
                 return;
 
@@ -207,7 +209,6 @@ namespace Common.Notes
             UnityContainerCommon.GetContainer()
                 .Resolve<ICommentOnCategoryNoteUpdater>(GetUserParameter(user))
                 .Remove(commentId);
-            Commit();
         }
 
         /// <summary>
@@ -278,21 +279,23 @@ namespace Common.Notes
         {
             ElementBaseLiked movieItemLiked = GetElementLiked(elementId);
 
-            new MovieLikedEvaluatorActorGamesRepositoryPusher(User, movieItemLiked, Movie.GetLink()).
-                RemoveCommentFromComment(commentParentId, commentId);
-            new MovieEvaluatorActorGamesRepositoryPusher(User, movieItemLiked, Movie).
-                RemoveCommentFromComment(commentParentId, commentId);
-
-            if (!movieItemLiked.Id.HasValue)
-                return;
-
-            // The reply is searched two levels deep: first the parent among the item's comments,
-            // then the reply among the parent's comments. A missing parent or reply ends the call
-            // without touching activities.
+            // The reply is searched two levels deep, before the pushers take it away: first the
+            // parent among the item's comments, then the reply among the parent's comments. A
+            // missing parent or reply ends the call without touching activities.
             LocalComment commentParent = movieItemLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
             LocalComment localComment = commentParent == null
                                             ? null
                                             : commentParent.Comments.FirstOrDefault(a => a.Id == commentId);
+
+            new MovieLikedEvaluatorItemRepositoryPusher(User, movieItemLiked, Movie.GetLink()).
+                RemoveCommentFromComment(commentParentId, commentId);
+            new MovieEvaluatorItemRepositoryPusher(User, movieItemLiked, Movie).
+                RemoveCommentFromComment(commentParentId, commentId);
+
+            Commit();
+
+            if (!movieItemLiked.Id.HasValue)
+                return;
 
             if (localComment == null)
                 return;
@@ -304,7 +307,6 @@ namespace Common.Notes
             UnityContainerCommon.GetContainer()
                 .Resolve<IReactionOnCommentCategoryUpdater>(GetUserParameter(user))
                 .Remove(commentId);
-            Commit();
         }
 
         #endregion Comment
