@@ -139,6 +139,7 @@ namespace Common.Notes
         public override void RemoveCommentFromNote(Guid elementId, Guid commentId)
         {
             var elementLiked = GetElementLiked(elementId);
+            var comment = elementLiked.Comments.FirstOrDefault(a => a.Id == commentId);
 
             new MovieLikedEvaluatorActorGamesRepositoryPusher(User, elementLiked, Movie.GetLink()).RemoveComment(commentId);
             new MovieEvaluatorActorGamesRepositoryPusher(User, elementLiked, Movie).RemoveComment(commentId);
@@ -149,7 +150,6 @@ namespace Common.Notes
                 return;
             }
 
-            var comment = elementLiked.Comments.FirstOrDefault(a => a.Id == commentId);
             if (comment == null)
             {
                 return;
@@ -221,6 +221,8 @@ namespace Common.Notes
         public override void RemoveCommentFromComment(Guid elementId, Guid commentParentId, Guid commentId)
         {
             var elementLiked = GetElementLiked(elementId);
+            var parentComment = elementLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            var comment = parentComment?.Comments.FirstOrDefault(a => a.Id == commentId);
 
             new MovieLikedEvaluatorActorGamesRepositoryPusher(User, elementLiked, Movie.GetLink()).RemoveCommentFromComment(commentParentId, commentId);
             new MovieEvaluatorActorGamesRepositoryPusher(User, elementLiked, Movie).RemoveCommentFromComment(commentParentId, commentId);
@@ -231,9 +233,6 @@ namespace Common.Notes
             {
                 return;
             }
-
-            var parentComment = elementLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
-            var comment = parentComment?.Comments.FirstOrDefault(a => a.Id == commentId);
 
             if (comment == null)
             {

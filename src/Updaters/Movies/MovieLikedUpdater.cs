@@ -75,10 +75,10 @@ namespace Common.Updaters.Movies
             }
 
             MovieLiked = _user.Movies.Elements.SingleOrDefault(a => a.Movie.Link == movie.GetLink());
-            MovieLiked?.StatusHistoricalItems.RemoveAll(a => a.Pattern != pattern);
+            MovieLiked?.StatusHistoricalItems.RemoveAll(a => a.Pattern == pattern);
 
             UnityContainerCommon.GetContainer()
-                .Resolve<IAddMovieActivityUpdater>(pattern)
+                .Resolve<IAddMovieActivityUpdater>(pattern, new ParameterOverride("user", _user))
                 .RemoveMovieActivity(movie.Id);
         }
     }
