@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Datas;
 using Common.Datas.CollectionFactories.Activities;
+using Common.Exceptions;
 using Common.Core.Users.Reminders;
 using Common.Notes;
 using Common.Notes.Patterns;
@@ -186,6 +187,36 @@ namespace Common.Tests
             reloaded.SuggestMovies();
             Assert.False(reloaded.HasMovieToSuggested());
             Assert.Equal(2, reloaded.MoviesToRemind.Count);
+        }
+
+        [Fact]
+        public void UnknownMemberMovieOrRatingAndZeroDegreeAreRefused()
+        {
+            const string nobody = "0123456789abcdef01234567";
+            var user = NewUser();
+            var movie = MovieWithActor();
+            var unknownMovie = new Cinema { Id = "0123456789abcdef01234568", Link = Unique("http://movies.example/") };
+
+            foreach (var type in new[] { "Category", "Actor" })
+            {
+                foreach (var (member, film) in new[] { (new UserConversations { Id = nobody }, movie), (user, unknownMovie) })
+                    Assert.IsType<ArgumentNullException>(Assert.Throws<ResolutionFailedException>(() => Noter(type, member, film)).GetBaseException());
+                Assert.Throws<ArgumentNullException>(() => Noter(type, user, movie).Note(null, 0, "noted", movie.Actors.Single().Link));
+                Assert.Throws<ArgumentNullException>(() => Noter(type, user, movie).LikeNote(Guid.NewGuid(), user.Id));
+                Assert.Throws<ArgumentNullException>(() => Noter(type, user, movie).AddCommentToNote(Guid.NewGuid(), user.Id, "?"));
+            }
+
+            var handler = Container.Resolve<IMovieLikedPatternHandler>(new ParameterOverride("logger", LogManager.GetCurrentClassLogger()));
+            Assert.Throws<UserNotExistException>(() => handler.Build(nobody, movie.Id, "AreadySeen", 3));
+            Assert.Throws<MovieNotExistException>(() => handler.Build(user.Id, unknownMovie.Id, "AreadySeen", 3));
+            Assert.Throws<ArgumentNullException>(() => handler.Build(user.Id, movie.Id, "AreadySeen", 0));
+
+            var reminders = Container.Resolve<IMovieReminderBuilder>();
+            Assert.Throws<UserNotExistException>(() => reminders.Build(nobody, movie.Id, DateTime.Now));
+            Assert.Throws<MovieNotExistException>(() => reminders.Build(user.Id, unknownMovie.Id, DateTime.Now));
+
+            Assert.Empty(Reload(user).Movies.Elements);
+            Assert.Empty(ReloadMovie(movie).LocalCritics.EvaluateElements);
         }
     }
 }
