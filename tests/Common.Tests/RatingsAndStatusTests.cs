@@ -42,17 +42,15 @@ namespace Common.Tests
             var owner = NewUser();
             var fan = NewUser();
             var movie = MovieWithActor();
+            Func<EvaluateItem> item = () => ReloadMovie(movie).LocalCritics.EvaluateElements.Single(a => a.Type == EvaluateElementType.Scenario).Items.Single();
+            Func<MovieItemLiked> mine = () => Reload(owner).Movies.Elements.Single(a => a.GetLink() == movie.Link).LocalCritics.Elements.Single();
 
-            var note = Noter("Category", owner, movie).Note(null, 4, "noted", EvaluateElementType.Scenario);
-            var id = note.Id.Value;
+            var id = Noter("Category", owner, movie).Note(null, 4, "noted", EvaluateElementType.Scenario).Id.Value;
             Noter("Category", owner, movie).AddDescriptionToNote(id, "clever plot");
             Noter("Category", owner, movie).LikeNote(id, fan.Id);
 
-            var item = ReloadMovie(movie).LocalCritics.EvaluateElements.Single(a => a.Type == EvaluateElementType.Scenario)
-                .Items.Single(a => a.Noter == owner.Id);
-            var mine = Reload(owner).Movies.Elements.Single(a => a.GetLink() == movie.Link).LocalCritics.Elements.Single();
-            Assert.Equal(new object[] { 4.0, "clever plot", fan.Id }, new object[] { item.Note, item.Comment, item.Likes.Single().Liker });
-            Assert.Equal(new object[] { id, 4, "clever plot", fan.Id }, new object[] { mine.Id, mine.Degree, mine.Comment, mine.Likes.Single().Liker });
+            Assert.Equal(new object[] { owner.Id, 4.0, "clever plot", fan.Id }, new object[] { item().Noter, item().Note, item().Comment, item().Likes.Single().Liker });
+            Assert.Equal(new object[] { id, 4, "clever plot", fan.Id }, new object[] { mine().Id, mine().Degree, mine().Comment, mine().Likes.Single().Liker });
             Assert.Equal("clever plot", CinemaEntitiesCache.Instance.Single(a => a.Id == movie.Id).LocalCritics.EvaluateElements.Single().Items.Single().Comment);
             Assert.True(Stored(Activity<NoteOnMovieCategoryData>(owner)));
             Assert.True(Stored(Activity<LikeOnCategoryNoteData>(fan)));
@@ -62,15 +60,12 @@ namespace Common.Tests
             Noter("Category", owner, movie).LikeComment(id, comment.Id, owner.Id);
             var reply = Noter("Category", owner, movie).AddCommentToComment(id, comment.Id, owner.Id, "thanks");
 
-            item = ReloadMovie(movie).LocalCritics.EvaluateElements.Single().Items.Single();
-            mine = Reload(owner).Movies.Elements.Single(a => a.GetLink() == movie.Link).LocalCritics.Elements.Single();
-            foreach (var comments in new[] { item.Comments, mine.Comments })
+            foreach (var comments in new[] { item().Comments, mine().Comments })
             {
                 Assert.Equal(owner.Id, comments.Single().Likes.Single().Liker);
                 Assert.Equal("thanks", comments.Single().Comments.Single().Comment);
             }
-            Assert.Empty(item.Likes);
-            Assert.Empty(mine.Likes);
+            Assert.Empty(mine().Likes);
             Assert.Null(Activity<LikeOnCategoryNoteData>(fan));
             Assert.True(Stored(Activity<CommentOnCategoryNoteData>(fan)));
             var reaction = Activity<ReactionOnCommentCategoryData>(owner);
@@ -79,14 +74,14 @@ namespace Common.Tests
 
             Noter("Category", owner, movie).DisLikeComment(id, comment.Id, owner.Id);
             Noter("Category", owner, movie).RemoveCommentFromComment(id, comment.Id, reply.Id);
+            Assert.Empty(item().Comments.Single().Likes);
+            Assert.Empty(mine().Comments.Single().Comments);
             Assert.Null(Activity<ReactionOnCommentCategoryData>(owner));
             Assert.False(Stored(reaction));
-            Noter("Category", owner, movie).RemoveCommentFromNote(id, comment.Id);
 
-            item = ReloadMovie(movie).LocalCritics.EvaluateElements.Single().Items.Single();
-            mine = Reload(owner).Movies.Elements.Single(a => a.GetLink() == movie.Link).LocalCritics.Elements.Single();
-            Assert.Empty(item.Comments);
-            Assert.Empty(mine.Comments);
+            Noter("Category", owner, movie).RemoveCommentFromNote(id, comment.Id);
+            Assert.Empty(item().Comments);
+            Assert.Empty(mine().Comments);
             Assert.Null(Activity<CommentOnCategoryNoteData>(fan));
         }
 
@@ -130,11 +125,12 @@ namespace Common.Tests
 
             Noter("Actor", owner, movie).DisLikeComment(id, comment.Id, owner.Id);
             Noter("Actor", owner, movie).RemoveCommentFromComment(id, comment.Id, reaction.ReactionId);
+            Assert.Empty(actor().EvaluateElement.Items.Single().Comments.Single().Likes);
             Assert.Empty(mine().Comments.Single().Comments);
             Assert.Null(Activity<ReactionOnCommentRoleNoteData>(owner));
             Assert.False(Stored(reaction));
-            Noter("Actor", owner, movie).RemoveCommentFromNote(id, comment.Id);
 
+            Noter("Actor", owner, movie).RemoveCommentFromNote(id, comment.Id);
             Assert.Empty(actor().EvaluateElement.Items.Single().Comments);
             Assert.Empty(mine().Comments);
             Assert.Null(Activity<CommentOnRoleNoteData>(fan));
