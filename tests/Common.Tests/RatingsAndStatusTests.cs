@@ -196,7 +196,8 @@ namespace Common.Tests
             foreach (var type in new[] { "Category", "Actor" })
             {
                 foreach (var (member, film) in new[] { (new UserConversations { Id = nobody }, movie), (user, unknownMovie) })
-                    Assert.IsType<ArgumentNullException>(Assert.Throws<ResolutionFailedException>(() => Noter(type, member, film)).GetBaseException());
+                    // Unity wraps the noter's exception in a ResolutionFailedException, except once it has compiled its build plan
+                    Assert.IsType<ArgumentNullException>(Record.Exception(() => Noter(type, member, film))?.GetBaseException());
                 Assert.Throws<ArgumentNullException>(() => Noter(type, user, movie).Note(null, 0, "noted", movie.Actors.Single().Link));
                 Assert.Throws<ArgumentNullException>(() => Noter(type, user, movie).LikeNote(Guid.NewGuid(), user.Id));
                 Assert.Throws<ArgumentNullException>(() => Noter(type, user, movie).AddCommentToNote(Guid.NewGuid(), user.Id, "?"));
