@@ -309,7 +309,7 @@ namespace Common.Tests
             Assert.Single(cinemas.GetCinemaForUserByUrls(new List<string> { link }));
             Assert.Equal(movie.Id, cinemas.GetProjectedCinemaByName(movie.Name.ToUpper()).Id);
             Assert.Single(cinemas.GetCinemasByNames(new List<string> { movie.Name }));
-            Assert.Single(cinemas.GetCinemaByTags(new List<string> { "Old" }).Where(a => a.Id == movie.Id));
+            Assert.Single(cinemas.GetCinemaByTags(new List<string> { "Old" }), a => a.Id == movie.Id);
             Assert.Single(cinemas.GetCinemaByCategories(new List<string> { genre }));
             Assert.Contains(cinemas.GetMinimizedMovies(), a => a.Id == movie.Id && a.Link == link);
             var window = new[] { DateTime.Now.AddMonths(-2), DateTime.Now };
