@@ -6,6 +6,10 @@ using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
 using Common.Updaters.Accounts;
 using Unity;
+using Xunit;
+
+// The tests share one database and the library's static caches: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Common.Tests
 {
