@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Datas;
@@ -8,18 +7,15 @@ using Common.SharedObject.PersonBases;
 namespace Common.Repository
 {
     /// <summary>The persons of the Person collection in their short form, held in memory for the searches by name.</summary>
-    public class PersonBaseEntitiesCache : IEnumerable<PersonBase>
+    public class PersonBaseEntitiesCache : EntitiesCache<PersonBase>
     {
         private static readonly Lazy<PersonBaseEntitiesCache> Lazy =
             new Lazy<PersonBaseEntitiesCache>(() => new PersonBaseEntitiesCache());
 
-        private readonly List<PersonBase> _items;
-
         public static PersonBaseEntitiesCache Instance => Lazy.Value;
 
-        private PersonBaseEntitiesCache()
+        private PersonBaseEntitiesCache() : base(MongoContext.Instance.PersonBaseFactory.GetPersonsBase())
         {
-            _items = MongoContext.Instance.PersonBaseFactory.GetPersonsBase();
         }
 
         /// <summary>The persons whose full name holds <paramref name="query"/>, whatever the case.</summary>
@@ -27,16 +23,6 @@ namespace Common.Repository
         {
             var name = query.ToLower().Trim();
             return this.Where(a => !string.IsNullOrEmpty(a.FullName) && a.FullName.ToLower().Contains(name)).ToList();
-        }
-
-        public IEnumerator<PersonBase> GetEnumerator()
-        {
-            return _items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

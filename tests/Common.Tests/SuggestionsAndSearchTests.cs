@@ -10,6 +10,7 @@ using Common.Core.Users.Suggestions;
 using Common.Core.Users.Tags;
 using Common.Datas;
 using Common.Exceptions;
+using Common.Persisters;
 using Common.Providers.Movies;
 using Common.Providers.Persons;
 using Common.Providers.Users;
@@ -34,8 +35,6 @@ namespace Common.Tests
     {
         private const string NoMember = "0123456789abcdef01234567";
 
-        // PersonBaseEntitiesCache loads the Person collection once, on its first use in the run, and only these
-        // tests read it: the persons they search for are stored when this class is first built, before that use.
         private static readonly string Word = Unique("w").Substring(0, 12);
         private static readonly Person Star = StorePerson($"Ada {Word}", "http://photos.example/ada.png");
         private static readonly Person Faceless = StorePerson($"Bob {Word}b", null);
@@ -156,6 +155,10 @@ namespace Common.Tests
             Assert.Equal(new[] { Star.Id, Faceless.Id }, Search("Person", Word).Select(a => a.Id));
             Assert.Equal(new[] { exact.Id, Star.Id, partial.Id, noImage.Id, Faceless.Id }, Search("Global", Word).Select(a => a.Id));
             Assert.Empty(Search("Global", Unique("nothing")));
+
+            var late = new Person { FullName = $"Cy {Word}c", Link = Unique("http://persons.example/") };
+            new PersonPersister(late).Persist();
+            Assert.Contains(Search("Person", Word), a => a.Id == late.Id);
         }
 
         [Fact]
@@ -320,11 +323,14 @@ namespace Common.Tests
             cinemas.AddMovieTag(link, "noir");
             cinemas.RemoveMovieTag(link, "Old");
             Assert.Equal(new[] { "Noir" }, ReloadMovie(movie).Tags);
+            Assert.Single(cinemas.GetCinemaByTags(new List<string> { "Noir" }), a => a.Id == movie.Id);
+            Assert.DoesNotContain(cinemas.GetCinemaByTags(new List<string> { "Old" }), a => a.Id == movie.Id);
             cinemas.Add(new Cinema { Name = movie.Name, Link = link });
             Assert.Equal(movie.Id, cinemas.GetCinemaByUrl(link).Id);
             Assert.Empty(ReloadMovie(movie).Tags);
             cinemas.DeleteCinemasByUrls(new List<string> { link });
             Assert.Null(ReloadMovie(movie));
+            Assert.Empty(cinemas.GetCinemasByNames(new List<string> { movie.Name }));
         }
 
         [Fact]

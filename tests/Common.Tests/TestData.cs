@@ -1,7 +1,6 @@
 using System;
 using Common.Containers;
 using Common.Datas;
-using Common.Repository;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
 using Common.Updaters.Accounts;
@@ -32,13 +31,12 @@ namespace Common.Tests
         public static UserConversations Reload(UserConversations user) =>
             MongoContext.Instance.UserConversationFactory.GetUserByUserId(user.Id);
 
-        /// <summary>A movie stored in the Cinema collection and in the cache that the readers scan.</summary>
+        /// <summary>A movie stored in the Cinema collection.</summary>
         public static Cinema NewMovie(Action<Cinema> fill = null)
         {
             var movie = new Cinema { Name = Unique("Movie "), Link = Unique("http://movies.example/") };
             fill?.Invoke(movie);
             MongoContext.Instance.CinemaFactory.Add(movie);
-            CinemaEntitiesCache.Instance.UpdateItem(movie);
             return movie;
         }
 

@@ -88,6 +88,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
             else
             {
                 base.Add(cinema);
+                CinemaEntitiesCache.Instance.UpdateItem(cinema);
             }
         }
 
@@ -97,6 +98,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
             var filter = Builders<Cinema>.Filter.Eq(s => s.Id, cinema.Id);
             var result = Db.GetCollection<Cinema>(CollectionName).ReplaceOneAsync(filter, cinema);
             result.Wait();
+            CinemaEntitiesCache.Instance.UpdateItem(cinema);
         }
 
         public Cinema GetProjectedCinemaByName(string name)
@@ -184,6 +186,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
         {
             var filter = Builders<Cinema>.Filter.Eq(s => s.Id, cinema.Id);
             Db.GetCollection<Cinema>(CollectionName).DeleteOneAsync(filter).Wait();
+            CinemaEntitiesCache.Instance.RemoveItem(cinema.Id);
         }
 
         public List<Cinema> GetMinimizedMovies()

@@ -24,6 +24,7 @@ namespace Common.Datas.CollectionFactories.Persons
             }
 
             Add(person);
+            PersonBaseEntitiesCache.Instance.UpdateItem(new PersonBaseFactory().Create(person));
         }
 
         public Person GetPersonByUrl(string link)
@@ -71,11 +72,13 @@ namespace Common.Datas.CollectionFactories.Persons
             person.ParsedDate = System.DateTime.Now;
             var filter = Builders<Person>.Filter.Eq(s => s.Id, person.Id);
             Db.GetCollection<Person>(CollectionName).ReplaceOneAsync(filter, person).Wait();
+            PersonBaseEntitiesCache.Instance.UpdateItem(new PersonBaseFactory().Create(person));
         }
 
         public void Delete(Person person)
         {
             Db.GetCollection<Person>(CollectionName).DeleteOneAsync(Builders<Person>.Filter.Eq(s => s.Id, person.Id)).Wait();
+            PersonBaseEntitiesCache.Instance.RemoveItem(person.Id);
         }
     }
 }
