@@ -191,13 +191,13 @@ namespace Common.Tests
             var factory = new CriticsFromCommentsFactory(new[]
             {
                 Critic(MovieOpinionEnum.Excellent, "Sublime"), Critic(MovieOpinionEnum.Excellent, "sublime", "Magnifique"),
-                Critic(MovieOpinionEnum.Bad, "Nul"), new Commentator()
+                Critic(MovieOpinionEnum.Bad, "Nul", "Long", "Bavard"), new Commentator()
             }, link);
             factory.SetUpCritics();
 
             var critics = factory.CriticsFromComments;
             Assert.True(critics.IsReady());
-            Assert.Equal(75, critics.ExcellentOpinionsOnMovie.Poucentage);
+            Assert.Equal(50, critics.ExcellentOpinionsOnMovie.Poucentage);
             Assert.Equal(2, critics.ExcellentOpinionsOnMovie.Items.Single(a => a.Sentence == "Sublime").NumberOfPerson);
             Assert.Equal(25, critics.BadOpinionsOnMovie.Poucentage);
             Assert.Null(critics.JustGoodOpinionsOnMovie);

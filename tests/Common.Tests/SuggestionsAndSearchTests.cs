@@ -92,6 +92,7 @@ namespace Common.Tests
             });
 
             Assert.Equal(100 + 100 + 10 * 2, Container.Resolve<IPertinenceUserForMovie>().GetPertinence(user, movie));
+            Assert.Equal(100 + 100 + 10 * 2, Container.Resolve<IPertinenceUserForMovie>().GetPertinence(NewUserLiking("Drame", "heist", 5), movie));
             Assert.Equal(0, Container.Resolve<IPertinenceUserForMovie>().GetPertinence(NewUser(), movie));
         }
 
@@ -146,7 +147,7 @@ namespace Common.Tests
             Action<Cinema> Named(string name) => a => { a.Name = name; a.ExtraNames.Add(name); };
             var exact = NewMovieIn("Drame", Named($"The {Word}"));
             var partial = NewMovieIn("Drame", Named($"The {Word}s"));
-            var noImage = NewMovie(Named($"{Word} again"));
+            var noImage = NewMovie(a => a.Name = $"{Word} again");
 
             List<Data> Search(string type, string query) =>
                 Container.Resolve<ISearcherFactory>(type).CreateSearcher(query).Search().GetResults();
@@ -298,6 +299,25 @@ namespace Common.Tests
             Assert.EndsWith("Awards/oscar.png", suggested.Awards.Single().Image);
             Assert.EndsWith("MovieVodProviders/netflix.png", suggested.Vods.Single().Image);
             Assert.Throws<UserNotExistException>(() => builder.GetMovies(NoMember, 0, 10));
+        }
+
+        [Fact]
+        public void SuggestionsFollowTheDegreeOrderFromPageToPage()
+        {
+            var top = Unique("tag");
+            var next = Unique("tag");
+            var expected = new[] { top, top, top, next, next, next }.Select(tag => NewMovieIn("Drame", a => a.Tags.Add(tag)).Id).ToList();
+            var builder = Container.Resolve<ISuggestedUserMoviesBuilder>();
+
+            // Several members: an order left to threads differs only now and then.
+            for (var i = 0; i < 6; i++)
+            {
+                var user = NewUserLiking(tag: top, degree: 5);
+                Preferences(PreferenceType.Tag).AddCategory(user.Id, next, 4);
+                var pages = new[] { 0, 2, 4 }.SelectMany(start => builder.GetMovies(user.Id, start, 2)).Select(a => a.Id).ToList();
+                Assert.Equal(expected.Take(3).OrderBy(a => a), pages.Take(3).OrderBy(a => a));
+                Assert.Equal(expected.Skip(3).OrderBy(a => a), pages.Skip(3).OrderBy(a => a));
+            }
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Common.Core.Pertinences
         {
             var pertinence = 0;            
 
-            var favoritesDegrees = new List<int>{3,4};
+            var favoritesDegrees = new List<int>{5,4,3};
 
             var categories = movie.Categories
                 .Where(a => user.CategoriesLikedForMovies.GetElements(favoritesDegrees)

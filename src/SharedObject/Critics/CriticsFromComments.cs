@@ -99,10 +99,10 @@ namespace Common.SharedObject.Critics
 				});
 			});
 
-			// The divisor is every commentator given, not only matching ones. Example: 3 counted
-			// sentences among 4 commentators give 75.
+			// The share of all commentators given who gave this opinion. Example: 1 of 4
+			// commentators gives 25, however many sentences they wrote.
 			numberOfUserOpinion.Poucentage =
-				(double) (numberOfUserOpinion.Items.Sum(a => a.NumberOfPerson)) / (_commentators.Count()) * 100;
+				(double) commentatorsForExcellentOpinion.Count / (_commentators.Count()) * 100;
 
 			return numberOfUserOpinion;
 		}

@@ -112,7 +112,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
         {
             return
                 CinemaEntitiesCache.Instance.Where(
-                    a => a.ExtraNames.Any(b => b.ToLower().Contains(name.ToLower().ToLower())))
+                    a => new[] { a.Name }.Concat(a.ExtraNames).Any(b => b != null && b.ToLower().Contains(name.ToLower().ToLower())))
                     .OrderByDescending(a => a.ReleaseDate)
                     .ToList();
         }

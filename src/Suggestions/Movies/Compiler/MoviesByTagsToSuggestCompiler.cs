@@ -1,13 +1,10 @@
 using Common.SharedObject;
 using System.Linq;
-using System.Threading.Tasks;
 
 namespace Common.Suggestions.Movies.Compiler
 {
     public class MoviesByTagsToSuggestCompiler : MoviesToSuggestCompiler
     {
-        readonly object _lockMe = new object();
-
         public MoviesByTagsToSuggestCompiler(MoviesToSuggestRequest args) : base(args) { }
 
         public override MoviesToSuggestCompiler Compute()
@@ -22,22 +19,19 @@ namespace Common.Suggestions.Movies.Compiler
 
             if (routeCycle.HasRoute())
             {
-                Parallel.ForEach(routeCycle.RouteCycle.GetElements(), (element) =>
+                foreach (var element in routeCycle.RouteCycle.GetElements())
                 {
                     var compiler = new MoviesSuggestorByDegreeBuilder(Request.InputMovies, Request.User, tagsToDiscreditFactory.Tags, element.TagDegree, element.MoviesCount);
 
                     compiler.Compute();
 
-                    lock (_lockMe)
-                    {
-                        if (OutPutMovies == null)
+                    if (OutPutMovies == null)
 
-                            OutPutMovies = compiler.OutPutMovies;
-                        else
+                        OutPutMovies = compiler.OutPutMovies;
+                    else
 
-                            OutPutMovies.Items.AddRange(compiler.OutPutMovies.Items);
-                    }
-                });
+                        OutPutMovies.Items.AddRange(compiler.OutPutMovies.Items);
+                }
 
                 Request.InputMovies.Items.RemoveAll(a => OutPutMovies.Items.Any(b => a.Link == b.Link));
             }
