@@ -17,13 +17,16 @@ namespace Common.Tests
         [Fact]
         public void CreateAccountThenFindByIdEmailAndPhone()
         {
-            var phone = "+3361" + new Random().Next(1000000, 9999999);
+            var digits = "+3361" + new Random().Next(1000, 9999);
+            var phone = digits + "00456";
             var user = NewUser(phone);
+            var other = NewUser(digits + "45600");
 
             Assert.False(string.IsNullOrEmpty(user.Id));
             Assert.Equal(user.Id, _users.GetUserByIdentifier(user.Id).Id);
             Assert.Equal(user.Id, _users.GetUserByIdentifier(user.Email.Email).Id);
             Assert.Equal(user.Id, _users.GetUserByIdentifier("00" + phone.Substring(1)).Id);
+            Assert.Equal(other.Id, _users.GetUserByIdentifier(other.PhoneNumber.PhoneNumber).Id);
         }
 
         [Fact]
@@ -52,16 +55,20 @@ namespace Common.Tests
         {
             var factory = MongoContext.Instance.UserConversationFactory;
             var email = Unique("grace.") + "@example.org";
-            var id = factory.CreateAccount("Grace", Unique("Hopper"), email, new byte[] { 1 }, new byte[] { 2 });
+            var last = Unique("Hopper");
+            var id = factory.CreateAccount("Grace", last, email, new byte[] { 1 }, new byte[] { 2 });
+            var namesake = factory.CreateAccount("Grace", last, Unique("grace.") + "@example.org", new byte[] { 1 }, new byte[] { 2 });
+            Assert.NotEqual(id, namesake);
 
             Assert.True(factory.UserByEmailExist(email));
-            factory.UpdateAccount(id, "Grace B.", "Hopper");
+            factory.UpdateAccount(id, "Grace", last + "-Murray");
             factory.ResetPassword(id, new byte[] { 7 }, new byte[] { 8 });
             factory.ActivateEmail(id);
             factory.ActivatePhoneNumber(id);
 
             var user = factory.GetUserByUserId(id);
-            Assert.Equal("Grace B.", user.FirstName);
+            Assert.Equal($"Grace {last}-Murray", user.GetName());
+            Assert.Equal(new[] { id }, factory.GetUserByNames(last + "-murray").Select(a => a.Id));
             Assert.Equal(new byte[] { 7 }, user.PasswordHash);
             Assert.True(user.Email.EmailIsActivated);
             Assert.True(user.PhoneNumber.IsActivated);

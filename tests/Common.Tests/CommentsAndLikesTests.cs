@@ -88,6 +88,9 @@ namespace Common.Tests
             Assert.Empty(MovieCopy(user, movie.Link).Comments.Single(a => a.Id == comment.Id).Comments);
             Assert.Empty(Activities<ReactionOnCommentMovieData>(other, a => a.ReactionId == reply.Id));
 
+            var own = handler.AddCommentToComment(movie.Id, comment.Id, user.Id, "and the music");
+            Assert.Equal(new[] { own.Id }, MovieCopy(user, movie.Link).Comments.Single(a => a.Id == comment.Id).Comments.Select(a => a.Id));
+
             handler.Remove(comment.Id, movie.Id);
             Assert.Empty(ReloadMovie(movie).Comments);
             Assert.Empty(MovieCopy(user, movie.Link).Comments);

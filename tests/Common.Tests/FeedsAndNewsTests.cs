@@ -285,7 +285,10 @@ namespace Common.Tests
             Assert.Contains($"'{actor.FullName}' qui a joué dans le film {cinema.Name}", digest.Text);
             Assert.Contains("évoque le thème de 'polar'", digest.Text);
             Assert.DoesNotContain("Delon", digest.Text);
-            Assert.EndsWith("Et d'autres news qui peuvent vous intéresser.", digest.Text);
+            Assert.EndsWith("\n Et d'autres news qui peuvent vous intéresser.", digest.Text);
+            // The intro is drawn at random: none of several digests starts with a blank.
+            Assert.All(Enumerable.Range(0, 5).Select(_ => new UserNewsFactory(news, user, new List<Cinema> { cinema })),
+                other => { other.Compute(); Assert.False(char.IsWhiteSpace(other.Text[0])); });
 
             var none = new UserNewsFactory(new[] { plain }, user);
             none.Compute();

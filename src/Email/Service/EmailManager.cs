@@ -143,7 +143,7 @@ namespace Common.Email.Service
             message.Subject = $"{username}: {user.GetName()} vous invite à rejoindre Evrifen\u200F";
             using (var client = new WebClient())
             {
-                message.Body = client.DownloadString("http://bot-service.example/Files/invitation.html").Replace("{invite_username}", WebUtility.HtmlEncode(user.GetName())).Replace("{invite_useremail}", WebUtility.HtmlEncode(user.GetName())).Replace("{username}", WebUtility.HtmlEncode(username));
+                message.Body = client.DownloadString("http://bot-service.example/Files/invitation.html").Replace("{invite_username}", WebUtility.HtmlEncode(user.GetName())).Replace("{invite_useremail}", WebUtility.HtmlEncode(user.GetEmail())).Replace("{username}", WebUtility.HtmlEncode(username));
             }
             await _emailService.SendAsync(message);
         }

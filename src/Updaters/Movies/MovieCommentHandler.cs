@@ -132,6 +132,8 @@ namespace Common.Updaters.Movies
             {
                 throw new Exception($"user with {commentator} does longer exist");
             }
+            // A reply under one's own comment: one member object, so the activity's save keeps the reply.
+            if (commentator1.Id == userCommentOfParent.Id) commentator1 = userCommentOfParent;
 
             var movieLiked =
                 UnityContainerCommon.GetContainer()

@@ -17,8 +17,9 @@ namespace Common.Datas.CollectionFactories.Users
         public string CreateAccount(string firstName, string lastName, string email, byte[] passwordHash,
             byte[] passwordSalt)
         {
-            Add(new UserConversations(firstName, lastName, email, passwordHash, passwordSalt));
-            var user = GetCollectionQuery().SingleOrDefault(a => a.FirstName == firstName && a.LastName == lastName);
+            var created = new UserConversations(firstName, lastName, email, passwordHash, passwordSalt);
+            Add(created);
+            var user = GetCollectionQuery().SingleOrDefault(a => a.Id == created.Id);
             if (user == null)
             {
                 throw new Exception(string.Format("User {0} {1} just created doesn't longer exist.",
@@ -36,6 +37,7 @@ namespace Common.Datas.CollectionFactories.Users
             }
             user.FirstName = firstName;
             user.LastName = lastName;
+            user.Name = $"{firstName} {lastName}";
             UpdateUser(user);
         }
 
@@ -178,10 +180,12 @@ namespace Common.Datas.CollectionFactories.Users
         }
         public UserConversations GetUserByPhoneNumber(string phoneNumber)
         {
+            // "+33..." and "0033..." are one number: only the international prefix is dropped.
+            string WithoutPrefix(string number) => number.StartsWith("00") ? number.Substring(2) : number.TrimStart('+');
             return GetItems().SingleOrDefault(a =>
                 a.PhoneNumber != null
                 && !a.PhoneNumber.PhoneNumber.IsNullOrEmpty()
-                && a.PhoneNumber.PhoneNumber.Replace("00", string.Empty).Replace("+", string.Empty) == phoneNumber.Replace("00", string.Empty).Replace("+", string.Empty));
+                && WithoutPrefix(a.PhoneNumber.PhoneNumber) == WithoutPrefix(phoneNumber));
         }
 
         public List<UserConversations> GetUsersByEmails(List<string> emails)

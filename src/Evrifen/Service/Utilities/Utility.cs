@@ -18,20 +18,20 @@ namespace Evrifen.Service.Utilities
             return string.IsNullOrEmpty(value);
         }
 
-        /// <summary>A random entry of the list <paramref name="choices"/>, cut by <paramref name="separator"/>.</summary>
+        /// <summary>A random entry of the list <paramref name="choices"/>, cut by <paramref name="separator"/>, without the blanks that lead it.</summary>
         public static string GetRndStr(string choices, string separator)
         {
             var entries = choices.Split(new[] { separator }, StringSplitOptions.None);
             lock (Random)
             {
-                return entries[Random.Next(entries.Length)];
+                return entries[Random.Next(entries.Length)].TrimStart();
             }
         }
 
-        /// <summary>Collapses each run of blanks into one space.</summary>
+        /// <summary>Collapses each run of blanks into one space; line breaks stay.</summary>
         public static string RemoveBlankSpace(string value)
         {
-            return value == null ? null : Regex.Replace(value, @"\s{2,}", " ");
+            return value == null ? null : Regex.Replace(value, @"[^\S\r\n]{2,}", " ");
         }
 
         public static string GetUserNameOfEmail(this string email)
