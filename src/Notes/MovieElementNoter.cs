@@ -11,7 +11,6 @@ using Common.Datas;
 using Common.Factories;
 using Common.Notes.Patterns;
 using Common.Providers.Users;
-using Common.Repository;
 using Common.SharedObject;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
@@ -117,15 +116,13 @@ namespace Common.Notes
         #endregion Call Back Resources, Valorisation
 
         /// <summary>
-        /// Saves the movie and the member, then replaces the cached movie so readers of the cache
-        /// see the new state.
+        /// Saves the movie, which also replaces the cached movie so readers of the cache see the
+        /// new state, and the member.
         /// </summary>
         protected void Commit()
         {
             MongoContext.Instance.CinemaFactory.Update(Movie);
             MongoContext.Instance.UserConversationFactory.UpdateUser(User);
-
-            CinemaEntitiesCache.Instance.UpdateItem(Movie);
         }
     }
 }

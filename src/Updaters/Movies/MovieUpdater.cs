@@ -1,5 +1,4 @@
 using Common.Datas;
-using Common.Repository;
 using Common.SharedObject.Cinemas;
 
 namespace Common.Updaters.Movies
@@ -9,7 +8,6 @@ namespace Common.Updaters.Movies
         public void Update(Cinema cinema)
         {
             MongoContext.Instance.CinemaFactory.Update(cinema);
-            CinemaEntitiesCache.Instance.UpdateItem(cinema);
         }
     }
 }
