@@ -42,6 +42,11 @@ namespace Common.SharedObject
                 return true;
             return Name.Equals(other.Name);
         }
+
+        public override int GetHashCode()
+        {
+            return Name?.GetHashCode() ?? 0;
+        }
     }
     [Serializable]
     [DataContract]
@@ -78,6 +83,11 @@ namespace Common.SharedObject
             if (ReferenceEquals(this, other))
                 return true;
             return Name.Equals(other.Name);
+        }
+
+        public override int GetHashCode()
+        {
+            return Name?.GetHashCode() ?? 0;
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Aggregates evaluation elements into a global score and a count of distinct noters, returning
- * zero for both when the list is null or empty.
+ * zero for both when the list is null or holds no items.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +27,7 @@ namespace Common.SharedObject
         public double GetGlobalNote()
         {
             var globalNote = 0.0;
-            if (EvaluateElements == null || !EvaluateElements.Any())
+            if (EvaluateElements == null || !EvaluateElements.Any(a => a.Items.Any()))
                 return globalNote;
             EvaluateElements.ForEach(item => item.Items.ForEach(line => globalNote += line.Note));
 
@@ -49,7 +49,7 @@ namespace Common.SharedObject
 
         public bool HasGlobalNote()
         {
-            return EvaluateElements != null && EvaluateElements.Any();
+            return EvaluateElements != null && EvaluateElements.Any(a => a.Items.Any());
         }
     }
 }

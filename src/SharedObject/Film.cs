@@ -231,8 +231,8 @@ namespace Common.SharedObject
         {
             if (Tags.Count > 1)
             {
-                return Tags.Take(Tags.Count - 1).Aggregate((a, b) => "'" + a + "', '" + b + "'") + " et " +
-                       Tags.Last();
+                return Tags.Take(Tags.Count - 1).Select(a => "'" + a + "'").Aggregate((a, b) => a + ", " + b) + " et '" +
+                       Tags.Last() + "'";
             }
             return Tags.FirstOrDefault();
         }
@@ -279,7 +279,7 @@ namespace Common.SharedObject
 
         public bool IsDirector(string link)
         {
-            return HasDirectors() && Directors.Any(a => link.Contains(a.Link) || a.Link == link);
+            return HasDirectors() && Directors.Any(a => a.Link == link);
         }
 
         public bool HasActors()
@@ -289,7 +289,7 @@ namespace Common.SharedObject
 
         public bool IsActor(string link)
         {
-            return HasActors() && Actors.Any(a => link.Contains(a.Link) || a.Link == link);
+            return HasActors() && Actors.Any(a => a.Link == link);
         }
 
         public bool HasProducers()
@@ -299,7 +299,7 @@ namespace Common.SharedObject
 
         public bool IsProducer(string link)
         {
-            return HasProducers() && Producers.Any(a => link.Contains(a.Link) || a.Link == link);
+            return HasProducers() && Producers.Any(a => a.Link == link);
         }
 
         public bool HasArtisticDirectors()
@@ -309,7 +309,7 @@ namespace Common.SharedObject
 
         public bool IsArtisticDirector(string link)
         {
-            return HasArtisticDirectors() && ArtisticDirectors.Any(a => link.Contains(a.Link) || a.Link == link);
+            return HasArtisticDirectors() && ArtisticDirectors.Any(a => a.Link == link);
         }
 
         public bool HasCastingDirectors()
@@ -319,7 +319,7 @@ namespace Common.SharedObject
 
         public bool IsCastingDirector(string link)
         {
-            return HasCastingDirectors() && CastingDirectors.Any(a => link.Contains(a.Link) || a.Link == link);
+            return HasCastingDirectors() && CastingDirectors.Any(a => a.Link == link);
         }
 
         public bool HasWriters()
@@ -329,7 +329,7 @@ namespace Common.SharedObject
 
         public bool IsWriter(string link)
         {
-            return HasWriters() && Writers.Any(a => link.Contains(a.Link) || a.Link == link);
+            return HasWriters() && Writers.Any(a => a.Link == link);
         }
 
         public List<PersonBases.PersonBase> GetAllParticipants()
@@ -504,6 +504,11 @@ namespace Common.SharedObject
                 return true;
             }
             return Image.Equals(other.Image);
+        }
+
+        public override int GetHashCode()
+        {
+            return Image?.GetHashCode() ?? 0;
         }
     }
 

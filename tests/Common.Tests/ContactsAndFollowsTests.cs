@@ -110,6 +110,7 @@ namespace Common.Tests
             var user = NewUser();
             var contact = NewUser();
             var movie = new UserMoviePropaged { UserId = contact.Id, MovieUrl = NewMovie().Link };
+            user.Contacts.NotifiedItems = null; // as stored before that list existed
 
             new UserShareMovieRepositoryPusher(user, movie, UserPropagatedItemState.sent).Push();
             new UserShareMovieRepositoryPusher(user, movie, UserPropagatedItemState.sent).Push();

@@ -82,9 +82,8 @@ namespace Common.SharedObject.Award
 
         public string GetKey()
         {
-            // A null Items list falls back to the award's own text. An empty list makes the
-            // seedless Aggregate throw.
-            if (Items == null) return ToString();
+            // A null or empty Items list falls back to the award's own text.
+            if (Items == null || !Items.Any()) return ToString();
 
             // Items are joined with "_", each in the form film link-status-value.
             var itemsString = Items.Select(a => a.ToString()).Aggregate((a, b) => a + "_" + b);

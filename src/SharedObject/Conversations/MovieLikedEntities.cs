@@ -48,9 +48,9 @@ namespace Common.SharedObject.Conversations
 
 		public bool HasLastElements(int count, ElementLikedMovieType type)
 		{
-			// True only when the list is non-empty and the last count films all carry the
-			// NotInterested pattern; TakeLast yields the whole list when count exceeds its size.
-			return Elements.Any() && Elements.TakeLast(count).All(a => a.Pattern == ElementLikedMovieType.NotInterested.ToString());
+			// True only when the list is non-empty and the last count films all carry the given
+			// pattern; TakeLast yields the whole list when count exceeds its size.
+			return Elements.Any() && Elements.TakeLast(count).All(a => a.Pattern == type.ToString());
 		}
 
 		[DataMember]

@@ -37,9 +37,8 @@ namespace Common.SharedObject.Conversations
 			{
 				return 0;
 			}
-			// Sum and Count are both integers, so the mean is truncated before widening to double:
-			// degrees 4 and 5 give 9 / 2 = 4.
-			return Elements.Sum(a => a.Degree) / Elements.Count;
+			// Degrees 4 and 5 give 9 / 2 = 4.5.
+			return (double) Elements.Sum(a => a.Degree) / Elements.Count;
 		}
 	}
 }

@@ -323,6 +323,10 @@ namespace Common.SharedObject.Conversations
             {
                 return ProviderConversationType.MicrosoftEmulator;
             }
+            if (TestConversations != null)
+            {
+                return ProviderConversationType.Test;
+            }
             return ProviderConversationType.Skype;
         }
 

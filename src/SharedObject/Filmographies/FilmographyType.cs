@@ -16,6 +16,7 @@ namespace Common.SharedObject.Filmographies
         Producer,
         [EnumMember]
         Music,
+        [EnumMember]
         Participant
     }
 

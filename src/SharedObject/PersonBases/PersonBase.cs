@@ -40,7 +40,7 @@ namespace Common.SharedObject.PersonBases
 
         public override string GetName()
         {
-            return FullName.Replace("&amp;", "&");
+            return FullName.IsNullOrEmpty() ? "[name not given]" : FullName.Replace("&amp;", "&");
         }
 
         public override string GetLink()
@@ -68,17 +68,17 @@ namespace Common.SharedObject.PersonBases
                 return true;
             }
 
-            return FullName.Equals(other.FullName);
+            return string.Equals(FullName, other.FullName);
         }
 
         public virtual int GetPertinence()
         {
             int l_pertinence = 0;
 
-            if (FilmsCount > 0)
+            if (PhotosCount > 0)
                 l_pertinence += PhotosCount * 40;
 
-            if (FilmsCount > 0)
+            if (VideosCount > 0)
                 l_pertinence += VideosCount * 30;
 
             if (FilmsCount > 0)

@@ -138,12 +138,12 @@ namespace Common.SharedObject.Persons
 
             List<string> firstCrafts = Crafts.Take(count).WithoutLast().ToArray().ToList();
 
-            switch (Crafts.Count)
+            switch (Math.Min(count, Crafts.Count))
             {
                 case 1:
                     return Crafts.First();
                 default:
-                    return firstCrafts.Aggregate((a1, a2) => a1 + ", " + a2) + string.Format(" {0} ", separator) + Crafts.Last();
+                    return firstCrafts.Aggregate((a1, a2) => a1 + ", " + a2) + string.Format(" {0} ", separator) + Crafts.Take(count).Last();
             }
         }
 
@@ -287,6 +287,11 @@ namespace Common.SharedObject.Persons
                 videos.AddRange(EmissionVideos);
             }
 
+            if (InterviewVideos != null && InterviewVideos.Any())
+            {
+                videos.AddRange(InterviewVideos);
+            }
+
             if (ReportsVideos != null && ReportsVideos.Any())
             {
                 videos.AddRange(ReportsVideos);
@@ -297,7 +302,7 @@ namespace Common.SharedObject.Persons
 
         public bool HasVideos()
         {
-            return (EmissionVideos != null && EmissionVideos.Any()) || (InterviewVideos != null && InterviewVideos.Any()) || (MoviesVideos != null && MoviesVideos.Any()) || (SeriesVideos != null && SeriesVideos.Any());
+            return (EmissionVideos != null && EmissionVideos.Any()) || (InterviewVideos != null && InterviewVideos.Any()) || (ReportsVideos != null && ReportsVideos.Any()) || (MoviesVideos != null && MoviesVideos.Any()) || (SeriesVideos != null && SeriesVideos.Any());
         }
 
         public bool HasFilmography()

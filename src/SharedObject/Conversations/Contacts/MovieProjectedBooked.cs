@@ -37,12 +37,12 @@ namespace Common.SharedObject.Conversations.Contacts
             {
                 return string.Empty;
             }
-            return Time.Date == DateTime.Now.Date ? "aujourd'hui " : Time.ToString("dddd dd MMMM", CultureInfo.CreateSpecificCulture("fr-FR"));
+            return Time.Date == Utility.ParisDateTime(DateTime.Now).Date ? "aujourd'hui " : Time.ToString("dddd dd MMMM", CultureInfo.CreateSpecificCulture("fr-FR"));
         }
 
         public bool IsReadyToNotifyBeforToSee()
         {
-            if (Time <= DateTime.MinValue || Time.Date > Utility.ParisDateTime(DateTime.Now).Date)
+            if (Time <= DateTime.MinValue || Time.Date != Utility.ParisDateTime(DateTime.Now).Date)
             {
                 return false;
             }
@@ -60,7 +60,7 @@ namespace Common.SharedObject.Conversations.Contacts
                 return false;
             }
             var hour = int.Parse(times[0]);
-            return DateTime.Now.Hour > hour - 2;
+            return Utility.ParisDateTime(DateTime.Now).Hour > hour - 2;
         }
 
         public bool BookedDateIsPast()

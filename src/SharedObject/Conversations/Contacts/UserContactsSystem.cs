@@ -88,24 +88,24 @@ namespace Common.SharedObject.Conversations.Contacts
 
         public void AddSharedMovies(string userId, string urlMovie, UserPropagatedItemState state)
         {
-            AddPropagedMovie(SharedItems, userId, urlMovie, state);
+            AddPropagedMovie(SharedItems ?? (SharedItems = new List<UserPropagatedItems>()), userId, urlMovie, state);
         }
 
         public void AddNotifiedMovie(string userId, string urlMovie, UserPropagatedItemState state)
         {
-            AddPropagedMovie(NotifiedItems, userId, urlMovie, state);
+            AddPropagedMovie(NotifiedItems ?? (NotifiedItems = new List<UserPropagatedItems>()), userId, urlMovie, state);
         }
 
         public void AddProposedMovie(string userId, string urlMovie, UserPropagatedItemState state)
         {
-            AddPropagedMovie(ProposedItems, userId, urlMovie, state);
+            AddPropagedMovie(ProposedItems ?? (ProposedItems = new List<UserPropagatedItems>()), userId, urlMovie, state);
         }
 
 
 
         public void AddAskAdviceMovie(string userId, string urlMovie, UserPropagatedItemState state)
         {
-            AddPropagedMovie(AskAdviceItems, userId, urlMovie, state);
+            AddPropagedMovie(AskAdviceItems ?? (AskAdviceItems = new List<UserPropagatedItems>()), userId, urlMovie, state);
         }
 
         private void AddPropagedMovie(List<UserPropagatedItems> list, string userId, string urlMovie, UserPropagatedItemState state)
