@@ -30,14 +30,15 @@ namespace Common.ENews
 
         protected virtual void SetTextIntro()
         {
-            // The first matching check wins. Example: Text containing "parle de " gives " parle
-            // aussi"; text containing neither phrase gives "parle de".
-            if (Text.Contains("parle de "))
-            {
-                TextIntro = " parle aussi";
-            } else if (Text.Contains("parle aussi de "))
+            // The first matching check wins. Example: Text containing "parle aussi de " gives "parle
+            // également de", Text containing "parle de " gives "parle aussi de"; text containing
+            // neither phrase gives "parle de".
+            if (Text.Contains("parle aussi de "))
             {
                 TextIntro = "parle également de";
+            } else if (Text.Contains("parle de "))
+            {
+                TextIntro = "parle aussi de";
             }
             else
             {

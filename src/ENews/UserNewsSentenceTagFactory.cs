@@ -29,17 +29,17 @@ namespace Common.ENews
         }
 
         /// <summary>
-        /// Example: Text already holding " évoque " gives " évoque aussi"; text without it gives "
-        /// évoque ".
+        /// Example: Text already holding " évoque aussi" gives " évoque également", Text holding "
+        /// évoque " gives " évoque aussi"; text without either gives " évoque ".
         /// </summary>
         protected override void SetTextIntro()
         {
-            if (Text.Contains(" évoque "))
-            {
-                TextIntro = " évoque aussi";
-            } else if (Text.Contains(" évoque aussi"))
+            if (Text.Contains(" évoque aussi"))
             {
                 TextIntro = " évoque également";
+            } else if (Text.Contains(" évoque "))
+            {
+                TextIntro = " évoque aussi";
             }
             else
             {

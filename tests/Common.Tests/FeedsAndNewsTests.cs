@@ -294,6 +294,14 @@ namespace Common.Tests
             none.Compute();
             Assert.Equal("Voici quelques news qui vont vous intéresser!", none.Text);
             Assert.Equal(new[] { plain }, none.UserNews.Select(n => n.News));
+
+            // Later movie sentences say "aussi de", then "également de".
+            var names = new[] { "A", "B", "C" }.Select(Unique).ToList();
+            user.Movies.Elements.AddRange(names.Select(name => new MovieLiked
+                { Movie = new FilmBase { Name = name }, Pattern = ElementLikedMovieType.AlreadySeenAndLiked.ToString(), Degree = 5 }));
+            var three = new UserNewsFactory(new[] { new News { Link = Unique("l"), Title = string.Join(" ", names), Date = DateTime.Now } }, user);
+            three.Compute();
+            Assert.Contains($"parle de '{names[0]}'. On parle aussi de '{names[1]}'. On parle également de '{names[2]}'", three.Text);
         }
     }
 }

@@ -203,6 +203,20 @@ namespace Common.Tests
             Assert.Null(critics.JustGoodOpinionsOnMovie);
         }
 
+        [Fact]
+        public void ScrapedCommentatorsAreStoredOncePerLink()
+        {
+            var commentators = MongoContext.Instance.CommentatorCollectionFactory;
+            var link = Unique("http://critics.example/");
+            var other = Unique("http://critics.example/");
+            commentators.Add(new List<Commentator> { new Commentator { Link = link, FullName = "Old" } });
+            commentators.Add(new List<Commentator>
+                { new Commentator { Link = link, FullName = "New" }, new Commentator { Link = other }, new Commentator { Link = other } });
+
+            Assert.Equal("New", commentators.GetCommentatorByLink(link).FullName);
+            Assert.NotNull(commentators.GetCommentatorByLink(other));
+        }
+
         private class RowsParser : WebPageParser
         {
             private readonly IWebDriver _driver;

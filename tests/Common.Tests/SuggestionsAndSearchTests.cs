@@ -9,6 +9,7 @@ using Common.Core.Users.Suggestions.Movies.Builders;
 using Common.Core.Users.Suggestions;
 using Common.Core.Users.Tags;
 using Common.Datas;
+using Common.Datas.CollectionFactories.Persons;
 using Common.Exceptions;
 using Common.Persisters;
 using Common.Providers.Movies;
@@ -142,6 +143,15 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void PersonsAreFoundInTextBetweenPunctuationAndAtItsEnds()
+        {
+            bool Finds(string text) => new PersonFinderFromText(text).Find().Persons.Any(a => a.Link == Star.Link);
+            Assert.True(Finds($"{Star.FullName}, vu hier"));
+            Assert.True(Finds($"Avec {Star.FullName.ToUpper()}"));
+            Assert.False(Finds($"{Star.FullName}s"));
+        }
+
+        [Fact]
         public void SearchRanksExactWordsThenOtherMatchesThenThoseWithoutImage()
         {
             Action<Cinema> Named(string name) => a => { a.Name = name; a.ExtraNames.Add(name); };
@@ -167,7 +177,7 @@ namespace Common.Tests
         {
             var genre = Unique("genre");
             var tag = Unique("tag");
-            var old = NewMovieIn(genre, a => { a.ReleaseDate = new DateTime(2001, 5, 1); a.SpectatorNote = 2.5; });
+            var old = NewMovieIn(genre, a => { a.ReleaseDate = new DateTime(2001, 5, 1); a.SpectatorNote = 2.5; a.SeanceNumber = 9; });
             var recent = NewMovieIn(genre, a => { a.Tags.Add(tag); a.SpectatorNote = 4.2; a.Actors.Add(new Actor { FullName = Star.FullName, Link = Star.Link }); });
             var movies = Container.Resolve<IMoviesProvider>();
 
@@ -185,9 +195,11 @@ namespace Common.Tests
             Assert.Single(persons.GetPersons(new[] { Star.Link, Unique("http://persons.example/") }));
 
             var filter = new MoviesByFilterProvider();
-            List<string> Ids(List<string> tags, DateTime from, DateTime to, List<string> participants, NoteArgumentEnity note) =>
-                filter.GetList(new List<string> { genre }, tags, from, to, participants, note, MoviesSorterType.OrderByRelease).Select(a => a.Id).ToList();
+            List<string> Ids(List<string> tags, DateTime from, DateTime to, List<string> participants, NoteArgumentEnity note,
+                MoviesSorterType type = MoviesSorterType.OrderByRelease) =>
+                filter.GetList(new List<string> { genre }, tags, from, to, participants, note, type).Select(a => a.Id).ToList();
             Assert.Equal(new[] { old.Id, recent.Id }, Ids(null, DateTime.MinValue, DateTime.MinValue, null, null));
+            Assert.Equal(new[] { old.Id, recent.Id }, Ids(null, DateTime.MinValue, DateTime.MinValue, null, null, MoviesSorterType.OrderByReleaseAndSeanceNumber));
             Assert.Equal(new[] { recent.Id }, Ids(new List<string> { tag.ToUpper() }, DateTime.MinValue, DateTime.MinValue, null, null));
             Assert.Equal(new[] { old.Id }, Ids(null, new DateTime(2001, 1, 1), new DateTime(2001, 12, 31), null, null));
             Assert.Equal(new[] { recent.Id }, Ids(null, DateTime.MinValue, DateTime.MinValue, new List<string> { Star.FullName.ToUpper() }, null));
@@ -321,6 +333,26 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void LowerDegreesGetOneMovieEachAfterTheTopDegree()
+        {
+            var tags = new[] { Unique("tag"), Unique("tag"), Unique("tag") };
+            // The last tag's movies are the newest: they lead the movies left over after the route.
+            var movies = tags.Select((tag, i) => Enumerable.Range(0, 3)
+                .Select(_ => NewMovieIn("Drame", a => { a.Tags.Add(tag); a.ReleaseDate = DateTime.Now.AddDays(i - 30); }).Id).ToList()).ToList();
+            foreach (var (next, low) in new[] { (1, 2), (2, 1) })
+            {
+                var user = NewUserLiking(tag: tags[0], degree: 5);
+                Preferences(PreferenceType.Tag).AddCategory(user.Id, tags[next], 4);
+                Preferences(PreferenceType.Tag).AddCategory(user.Id, tags[low], 3);
+                var suggested = Container.Resolve<ISuggestedUserMoviesBuilder>().GetMovies(user.Id, 0, 6).Select(a => a.Id).ToList();
+                Assert.Equal(movies[0].OrderBy(a => a), suggested.Take(3).OrderBy(a => a));
+                Assert.Contains(suggested[3], movies[next]);
+                Assert.Contains(suggested[4], movies[low]);
+                Assert.Contains(suggested[5], movies[2]);
+            }
+        }
+
+        [Fact]
         public void CatalogueTagsLookupsAndDeletion()
         {
             var cinemas = MongoContext.Instance.CinemaFactory;
@@ -384,6 +416,16 @@ namespace Common.Tests
             contributions.RemoveExtraNameFromeCategory(name, category, "top");
             Assert.Empty(contributions.GetProvider(name).Categories.Single().ExtraNames);
             contributions.DeleteCategory(name, category);
+            Assert.Empty(contributions.GetProvider(name).Categories);
+
+            // A category without movies, or without any extra names, still takes and drops extra names.
+            contributions.AddCategory(name, new ContributionMoviesCategory { Name = category, ExtraNames = null });
+            contributions.RemoveExtraNameFromeCategory(name, category, "top");
+            contributions.AddExtraNameToCategory(name, category, "new");
+            var provider = contributions.GetProvider(name);
+            Assert.Equal(new[] { "new" }, provider.Categories.Single().ExtraNames);
+            provider.Categories.Clear();
+            contributions.Update(new List<ContributionMoviesProvider> { provider });
             Assert.Empty(contributions.GetProvider(name).Categories);
         }
 

@@ -75,7 +75,7 @@ namespace Common.CineData.CollectionFactory
 
         public IEnumerable<Series> GetSeriesWithMultiWordsName()
         {
-            return GetItems().Where(a => a.Name.Split(' ').Count() > 1);
+            return GetItems().Where(a => a.Name?.Split(' ').Count() > 1);
         }
 
         public Episode GetTestClass()

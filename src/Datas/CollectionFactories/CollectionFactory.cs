@@ -37,9 +37,11 @@ namespace Common.Datas.CollectionFactories
 
         public void Update(ICollection<T> models)
         {
-            var query = Builders<T>.Filter.In(x => (x as SharedObject.Data).Id, models.Select(x => (x as SharedObject.Data).Id));
-            var update = Builders<T>.Update.Combine();
-            Db.GetCollection<T>(CollectionName).UpdateManyAsync(query, update);
+            foreach (var model in models)
+            {
+                var query = Builders<T>.Filter.Eq(x => (x as SharedObject.Data).Id, (model as SharedObject.Data).Id);
+                Db.GetCollection<T>(CollectionName).ReplaceOneAsync(query, model).Wait();
+            }
         }
 
         public void Remove(T data)

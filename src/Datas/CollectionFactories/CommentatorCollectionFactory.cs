@@ -8,6 +8,8 @@ namespace Common.Datas.CollectionFactories
 {
     public class CommentatorCollectionFactory : CollectionFactory<Commentator>
     {
+        private readonly object _addLock = new object();
+
         public CommentatorCollectionFactory(MongoDatabaseBase db, string collectionName)
             : base(db, collectionName)
         {
@@ -28,9 +30,16 @@ namespace Common.Datas.CollectionFactories
         {
             Parallel.ForEach(commentators, commentator =>
             {
-                if (GetCommentatorByLink(commentator.Link) != null)
-                    Update(commentator);
-                else Add(commentator);
+                lock (_addLock)
+                {
+                    var stored = GetCommentatorByLink(commentator.Link);
+                    if (stored != null)
+                    {
+                        commentator.Id = stored.Id;
+                        Update(commentator);
+                    }
+                    else Add(commentator);
+                }
             });
         }
     }

@@ -84,22 +84,24 @@ namespace Common.Datas.CollectionFactories
 
         public void AddExtraNameToCategory(string contributorName, string categoryName, string extraName)
         {
-            var cat = GetProvider(contributorName)?.Categories.SingleOrDefault(a => a.Name.ToLower() == categoryName.ToLower());
+            var provider = GetProvider(contributorName);
+            var cat = provider?.Categories.SingleOrDefault(a => a.Name.ToLower() == categoryName.ToLower());
             if (cat == null) return;
             if (cat.ExtraNames == null)
                 cat.ExtraNames = new List<string>();
             if (cat.ExtraNames.Any(a => a == extraName)) return;
             cat.ExtraNames.Add(extraName);
-            UpdateCategory(contributorName, cat);
+            Update(provider);
         }
 
         public void RemoveExtraNameFromeCategory(string contributorName, string categoryName, string extraName)
         {
-            var cat = GetProvider(contributorName)?.Categories.SingleOrDefault(a => a.Name.ToLower() == categoryName.ToLower());
+            var provider = GetProvider(contributorName);
+            var cat = provider?.Categories.SingleOrDefault(a => a.Name.ToLower() == categoryName.ToLower());
             if (cat == null)
                 return;
-            cat.ExtraNames = cat.ExtraNames.Where(a => a != extraName).ToList();
-            UpdateCategory(contributorName, cat);
+            cat.ExtraNames = cat.ExtraNames?.Where(a => a != extraName).ToList();
+            Update(provider);
         }
 
         public List<string> GetAllTags()
@@ -109,7 +111,7 @@ namespace Common.Datas.CollectionFactories
 
         public string GetTagsByProviders()
         {
-            return GetCollectionQuery().SelectMany(a => a.Categories).Select(a => a.Name.ToLower()).AsEnumerable().DistinctBy(s => s).Aggregate((a, b) => a + "," + b);
+            return GetCollectionQuery().SelectMany(a => a.Categories).Select(a => a.Name.ToLower()).AsEnumerable().DistinctBy(s => s).DefaultIfEmpty(string.Empty).Aggregate((a, b) => a + "," + b);
         }
     }
 }

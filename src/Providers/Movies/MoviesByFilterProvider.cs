@@ -62,7 +62,7 @@ namespace Common.Providers.Movies
                         {
                             if ((startDate == DateTime.MinValue && endDate == DateTime.MinValue) || (a.ReleaseDate >= startDate && a.ReleaseDate <= endDate))
                             {
-                                if (noteEntity == null || ((noteEntity.Operator == NoteOperatorEnum.Equal && a.SpectatorNote > noteEntity.Note && a.SpectatorNote < Math.Truncate(noteEntity.Note + 1)) || (noteEntity.Operator == NoteOperatorEnum.GreatThan && a.SpectatorNote > noteEntity.Note) || (noteEntity.Operator == NoteOperatorEnum.LessThan && a.SpectatorNote < noteEntity.Note)))
+                                if (noteEntity == null || ((noteEntity.Operator == NoteOperatorEnum.Equal && a.SpectatorNote >= noteEntity.Note && a.SpectatorNote < Math.Truncate(noteEntity.Note + 1)) || (noteEntity.Operator == NoteOperatorEnum.GreatThan && a.SpectatorNote > noteEntity.Note) || (noteEntity.Operator == NoteOperatorEnum.LessThan && a.SpectatorNote < noteEntity.Note)))
                                 {
                                     return (!participants.Any() || participants.Any(b => a.Actors.Any(c => c.FullName.Trim().ToLower() == b.ToLower())
                                         || a.Directors.Any(c => c.FullName.Trim().ToLower() == b.ToLower()) || a.Producers.Any(c => c.FullName.Trim().ToLower() == b.ToLower()) || a.Writers.Any(c => c.FullName.Trim().ToLower() == b.ToLower())));

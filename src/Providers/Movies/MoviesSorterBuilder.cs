@@ -18,7 +18,7 @@ namespace Common.Providers.Movies
                 case MoviesSorterType.OrderBySeanceNumber:
                     return input.OrderBy(a => a.SeanceNumber);
                 case MoviesSorterType.OrderByReleaseAndSeanceNumber:
-                    return input.OrderBy(a => a.SeanceNumber).ThenBy(a => a.ReleaseDate);
+                    return input.OrderBy(a => a.ReleaseDate).ThenBy(a => a.SeanceNumber);
                 case MoviesSorterType.OrderByDescendingSeanceNumber:
                     return input.OrderByDescending(a => a.SeanceNumber);
                 case MoviesSorterType.OrderByDescendingReleaseAndSeance:

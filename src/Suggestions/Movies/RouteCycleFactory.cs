@@ -84,7 +84,7 @@ namespace Common.Suggestions.Movies
 
         public bool HasElements() => this.Any();
         public bool HasDegree(int tagDegree) => this.Any(a => a.TagDegree == tagDegree);
-        public bool IsMaxDegree(int tagDegree) => this.Max(a => a.TagDegree == tagDegree);
+        public bool IsMaxDegree(int tagDegree) => this.Max(a => a.TagDegree) == tagDegree;
 
         int IRouteCycleModels.Count() => this.Count;
 
@@ -94,7 +94,7 @@ namespace Common.Suggestions.Movies
         {
             int max = this.Max(a => a.TagDegree);
 
-            return degree < max && this.All(a => a.TagDegree != max && degree >= a.TagDegree);
+            return degree < max && this.All(a => a.TagDegree == max || degree >= a.TagDegree);
         }
     }
 }

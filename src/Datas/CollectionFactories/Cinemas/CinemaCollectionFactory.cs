@@ -166,7 +166,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
         {
             var movie = GetCollectionQuery().SingleOrDefault(a => a.Link == movieUrl);
             if (movie?.Tags == null) return;
-            movie.Tags.Remove(tag);
+            movie.Tags.RemoveAll(a => a.ToLower() == tag.ToLower());
             Update(movie);
         }
 

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Common.Repository;
 using Common.SharedObject.PersonBases;
 using Evrifen.Service.Utilities;
@@ -28,7 +29,7 @@ namespace Common.Datas.CollectionFactories.Persons
                                    .Where(a => !string.IsNullOrEmpty(a.FullName) && !a.FullName.IsNumeric())
                                    .ForEach(person =>
             {
-                if (_text.ToLower().Contains(string.Format(" {0} ", person.FullName.ToLower())))
+                if (Regex.IsMatch(_text, string.Format(@"(?<!\w){0}(?!\w)", Regex.Escape(person.FullName)), RegexOptions.IgnoreCase))
                 {
                     Persons.Add(person);
                 }
