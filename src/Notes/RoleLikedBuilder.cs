@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Common.Containers;
 using Common.SharedObject.Cinemas;
@@ -53,6 +54,10 @@ namespace Common.Notes
                 movieLiked.Roles.Add(roleLiked as RoleLiked);
             }
 
+            if (user.Movies == null)
+                user.Movies = new MovieLikedEntities();
+            if (user.Movies.Elements == null)
+                user.Movies.Elements = new List<MovieLiked>();
             if (user.Movies.Elements.All(a => a.GetLink() != movie.GetLink()))
             {
                 user.Movies.Elements.Add(movieLiked);

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Common.Datas;
+using Common.Email.Service;
 using Common.Providers.Users;
 using Common.SharedObject.Conversations;
 using Common.Updaters.Accounts;
@@ -41,6 +42,13 @@ namespace Common.Tests
         {
             Assert.Throws<NotSupportedException>(() => _users.GetUserByIdentifier("not an identifier"));
             Assert.Throws<NotSupportedException>(() => _users.GetUserByIdentifier("ada@"));
+        }
+
+        [Fact]
+        public void ResetPasswordEmailRefusesAMemberWithoutResetCode()
+        {
+            Assert.Throws<ArgumentNullException>(() => EmailManager.Instance.SendResetPasswordEmailMessage(null));
+            Assert.Throws<Exception>(() => EmailManager.Instance.SendResetPasswordEmailMessage(NewUser()));
         }
 
         [Fact]

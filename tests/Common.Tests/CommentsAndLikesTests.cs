@@ -243,9 +243,28 @@ namespace Common.Tests
             Assert.ThrowsAny<Exception>(() => Liker("Movie").Like(nobody, movie.Id));
             Assert.Throws<UserNotExistException>(() => Liker("News").Like(nobody, news.Id));
             Assert.Throws<UserNotExistException>(() => Liker("Series").Like(nobody, series.Id));
+            var comment = Commenter("Movie").AddComment(user.Id, movie.Id, "x");
+            Assert.ThrowsAny<Exception>(() => Commenter("Movie").AddCommentToComment(movie.Id, comment.Id, nobody, "x"));
+            Assert.Empty(ReloadMovie(movie).Comments.Single().Comments);
             Assert.Empty(ReloadMovie(movie).Likes);
             Assert.Null(MongoContext.Instance.NewsCollectionFactory.GetItem(news.Id).Likes);
             Assert.Empty(ReloadEntity("Person", person.Id).Comments);
+        }
+
+        [Fact]
+        public void ReplyUnderACommentMissingFromItsAuthorsCopyKeepsItsActivityInStep()
+        {
+            var (user, other, movie) = (NewUser(), NewUser(), NewMovie());
+            var comment = Commenter("Movie").AddComment(user.Id, movie.Id, "great");
+            var author = Reload(user);
+            author.Movies.Elements.Clear();
+            MongoContext.Instance.UserConversationFactory.UpdateUser(author);
+
+            var reply = Commenter("Movie").AddCommentToComment(movie.Id, comment.Id, other.Id, "agreed");
+            Assert.Single(Activities<ReactionOnCommentMovieData>(other, a => a.ReactionId == reply.Id));
+            Commenter("Movie").RemoveCommentFromComment(reply.Id, comment.Id, movie.Id);
+            Assert.Empty(ReloadMovie(movie).Comments.Single().Comments);
+            Assert.Empty(Activities<ReactionOnCommentMovieData>(other, a => a.ReactionId == reply.Id));
         }
 
         [Fact]
@@ -263,6 +282,9 @@ namespace Common.Tests
             Assert.ThrowsAny<Exception>(() => Commenter("News").RemoveCommentFromComment(Guid.NewGuid(), Guid.NewGuid(), news.Id));
             Assert.ThrowsAny<Exception>(() => Commenter("Person").RemoveCommentFromComment(Guid.NewGuid(), Guid.NewGuid(), person.Id));
             Assert.Throws<NewsNotExistException>(() => Commenter("News").Remove(Guid.NewGuid(), ObjectId.GenerateNewId().ToString()));
+            var bare = NewMovie(m => m.Comments = null);
+            Assert.Throws<Exception>(() => Commenter("Movie").AddCommentToComment(bare.Id, comment.Id, user.Id, "x"));
+            Assert.Throws<Exception>(() => Commenter("Movie").RemoveCommentFromComment(Guid.NewGuid(), comment.Id, bare.Id));
 
             Assert.Equal(comment.Id, ReloadMovie(movie).Comments.Single().Id);
             Assert.Single(Activities<CommentOnMovieData>(user, a => a.CommentId == comment.Id));

@@ -175,6 +175,40 @@ namespace Common.Tests
 
             var expected = Feed("UserOnly", s.B.Id).Concat(Feed("UserOnly", s.C.Id)).OrderByDescending(r => r.Date);
             Assert.Equal(expected.Select(r => r.Id), Feed("UserCommunity", d.Id).Select(r => r.Id));
+
+            var follower = NewUser();
+            Container.Resolve<ISubscribtionsManager>("Users").Subscribe(follower.Id, s.C.Id);
+            Assert.Equal(Feed("UserOnly", s.C.Id).Select(r => r.Id), Feed("UserCommunity", follower.Id).Select(r => r.Id));
+        }
+
+        [Fact]
+        public void FeedsLeaveOutReactionsToARatingThatIsGone()
+        {
+            var s = Record();
+            // Rating the category anew replaces the rating that B and C reacted to; A's role rating is withdrawn.
+            Noter("Category", s).Note(null, 2, "Liked", EvaluateElementType.Scenario);
+            var a = Reload(s.A);
+            a.Movies.Elements.Single().Roles.Clear();
+            MongoContext.Instance.UserConversationFactory.UpdateUser(a);
+
+            Assert.Equal(new[] { "ReactionOnCommentMovie B>A M indeed<great" }, Feed("UserOnly", s.B.Id).Select(r => Describe(s, r)));
+            Assert.Empty(Feed("UserOnly", s.C.Id));
+        }
+
+        [Fact]
+        public void AlreadyWatchedActivityListsRoleNotesAndBearsAMissingMovieList()
+        {
+            var s = new Scene { A = NewUser() };
+            s.Actor = new Actor { Id = NewId(), FullName = "Jean Gabin", Link = Unique("http://persons.example/") };
+            s.Movie = NewMovie(m => m.Actors = new List<Actor> { s.Actor });
+            Noter("Actor", s).Note(null, 5, NoteOptionsChoiceType.Monumental.ToString(), s.Actor.Link);
+            Container.Resolve<IMovieLikedPatternHandler>(Logger).Build(s.A.Id, s.Movie.Id, ElementLikedMovieType.AreadySeen.ToString(), 4);
+            Assert.Contains("AddAsMovieAreadyWatched A M notes:1", Feed("UserOnly", s.A.Id).Select(r => Describe(s, r)));
+
+            var a = Reload(s.A);
+            a.Movies = null;
+            MongoContext.Instance.UserConversationFactory.UpdateUser(a);
+            Assert.Equal(new[] { "AddAsMovieAreadyWatched A M notes:0" }, Feed("UserOnly", s.A.Id).Select(r => Describe(s, r)));
         }
 
         [Fact]

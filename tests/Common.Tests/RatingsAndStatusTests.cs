@@ -137,6 +137,23 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void RoleRatingAndStatusForAMemberWhoseMovieListHasNoElements()
+        {
+            var user = NewUser();
+            var movie = MovieWithActor();
+            user.Movies.Elements = null;
+            Container.Resolve<IRoleLikedBuilder>(new ParameterOverride("logger", LogManager.GetCurrentClassLogger()))
+                .Build(user, null, movie, 5, "noted", movie.Actors.Single().Link);
+            Assert.Single(user.Movies.Elements.Single().Roles);
+
+            user.Movies.Elements = null;
+            MongoContext.Instance.UserConversationFactory.UpdateUser(user);
+            Container.Resolve<IMovieLikedPatternHandler>(new ParameterOverride("logger", LogManager.GetCurrentClassLogger()))
+                .Build(user.Id, movie.Id, "AlreadySeenAndLiked", 4);
+            Assert.Equal("AlreadySeenAndLiked", Reload(user).Movies.Elements.Single().Pattern);
+        }
+
+        [Fact]
         public void SetStatusOnAMovieThenChangeAndWithdrawIt()
         {
             var user = NewUser();

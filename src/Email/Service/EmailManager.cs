@@ -1,8 +1,10 @@
 using Common.SharedObject.Conversations;
 using Evrifen.Service.Utilities;
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using Microsoft.AspNet.Identity;
 
 namespace Common.Email.Service
@@ -21,22 +23,22 @@ namespace Common.Email.Service
         public void SendWelcomeEmail(string email, string username)
         {
             var message = GetWelcomeMessage(email, username);
-            _emailService?.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendEmail(string destination, string subject, string body)
+        public void SendEmail(string destination, string subject, string body)
         {
             var message = new IdentityMessage { Destination = destination, Subject = subject, Body = body };
-            await _emailService.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendException(string email, string exception)
+        public void SendException(string email, string exception)
         {
             var message = new IdentityMessage { Destination = email, Subject = "Exception", Body = exception };
-            await _emailService.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendBotActivateEmailMessage(UserConversations user)
+        public void SendBotActivateEmailMessage(UserConversations user)
         {
 
             var message = new IdentityMessage { Destination = user.Email.Email, Subject = $"{user.GetName()}: Activer votre email\u200F" };
@@ -44,10 +46,10 @@ namespace Common.Email.Service
             {
                 message.Body = client.DownloadString("http://bot-service.example/Files/welcome.html").Replace("{userid}", user.Id);
             }
-            await _emailService.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendClientSiteWelcomeEmailMessage(UserConversations user)
+        public void SendClientSiteWelcomeEmailMessage(UserConversations user)
         {
 
             var message = new IdentityMessage { Destination = user.Email.Email, Subject = "Bienvenue dans Torretor.com" };
@@ -61,10 +63,10 @@ namespace Common.Email.Service
                     .Replace("{code}", user.ActivateAccountCode
                     );
             }
-            await _emailService.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendClientSiteActivateEmailMessage(UserConversations user)
+        public void SendClientSiteActivateEmailMessage(UserConversations user)
         {
 
             var message = new IdentityMessage { Destination = user.Email.Email, Subject = $"{user.GetName()}: Activer votre email\u200F - Torretor.com" };
@@ -72,10 +74,10 @@ namespace Common.Email.Service
             {
                 message.Body = client.DownloadString("http://webpagetemplates.example/torretor.activate.email.html").Replace("{userid}", user.Id).Replace("{code}", user.ActivateAccountCode);
             }
-            await _emailService.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendClientSiteInviteEmailMessage(UserConversations user, string contactEmail)
+        public void SendClientSiteInviteEmailMessage(UserConversations user, string contactEmail)
         {
 
             var message = new IdentityMessage { Destination = contactEmail, Subject = $"{user.GetName()} vous invite à rejoindre Torretor.com" };
@@ -91,10 +93,10 @@ namespace Common.Email.Service
                                         WebUtility.HtmlEncode(user.GetName())
                                     );
             }
-            await _emailService.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendClientSiteFollowedEmailMessage(UserConversations user)
+        public void SendClientSiteFollowedEmailMessage(UserConversations user)
         {
 
             var message = new IdentityMessage { Destination = user.Email.Email, Subject = $"{user.GetName()} vous suit sur Torretor.com" };
@@ -110,10 +112,10 @@ namespace Common.Email.Service
                         WebUtility.HtmlEncode(user.GetName())
                     );
             }
-            await _emailService.SendAsync(message);
+            Send(message);
         }
 
-        public async void SendResetPasswordEmailMessage(UserConversations user)
+        public void SendResetPasswordEmailMessage(UserConversations user)
         {
             if (user == null)
                 throw new ArgumentNullException(nameof(user));
@@ -125,7 +127,18 @@ namespace Common.Email.Service
             {
                 message.Body = client.DownloadString("http://webpagetemplates.example/torretor.reset.password.email.html").Replace("{userid}", user.Id).Replace("{code}", user.ResetPasswordCode);
             }
-            await _emailService.SendAsync(message);
+            Send(message);
+        }
+
+        /// <summary>
+        /// Starts the send without holding the caller. A failed send is traced, as EmailService traces a
+        /// missing transport: left on the task it would be lost, and thrown from an async void method it
+        /// would reach no caller and could end the process.
+        /// </summary>
+        private void Send(IdentityMessage message)
+        {
+            _emailService.SendAsync(message).ContinueWith(task => Trace.TraceError(task.Exception?.ToString()),
+                TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private static IdentityMessage GetWelcomeMessage(string email, string username)
@@ -136,7 +149,7 @@ namespace Common.Email.Service
             return message;
         }
 
-        public async void SendInviteEmailMessage(UserConversations user, string email)
+        public void SendInviteEmailMessage(UserConversations user, string email)
         {
             var message = new IdentityMessage { Destination = email };
             var username = Utility.GetUserNameOfEmail(email);
@@ -145,7 +158,7 @@ namespace Common.Email.Service
             {
                 message.Body = client.DownloadString("http://bot-service.example/Files/invitation.html").Replace("{invite_username}", WebUtility.HtmlEncode(user.GetName())).Replace("{invite_useremail}", WebUtility.HtmlEncode(user.GetEmail())).Replace("{username}", WebUtility.HtmlEncode(username));
             }
-            await _emailService.SendAsync(message);
+            Send(message);
         }
     }
 }

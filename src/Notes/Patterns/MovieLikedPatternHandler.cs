@@ -5,6 +5,7 @@
  * through an updater chosen by the pattern name.
  */
 using System;
+using System.Collections.Generic;
 using Common.Containers;
 using Common.Exceptions;
 using Common.Factories;
@@ -68,10 +69,12 @@ namespace Common.Notes.Patterns
                     throw new MovieNotExistException(movieId);
 
                 movie = _movieLikedFactory.Create(movieAllocine);
-                // A member with no movie list gets a new MovieLikedEntities before the entry is
-                // added.
+                // A member with no movie list, or a list with no elements collection, gets a new one
+                // before the entry is added.
                 if (user.Movies == null)
                     user.Movies = new MovieLikedEntities();
+                if (user.Movies.Elements == null)
+                    user.Movies.Elements = new List<MovieLiked>();
 
                 user.Movies.Elements.Add(movie);
             }

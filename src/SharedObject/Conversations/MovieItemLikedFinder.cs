@@ -19,7 +19,7 @@ namespace Common.SharedObject.Conversations
 
 		public override ElementBaseLiked Find(string movieUrl, System.Guid elementId)
 		{
-			MovieLiked movieLiked = User.Movies.Elements.FirstOrDefault(a => a.GetLink() == movieUrl);
+			MovieLiked movieLiked = User.Movies?.Elements?.FirstOrDefault(a => a.GetLink() == movieUrl);
 
 			// A missing film and an unmatched Id both end in null.
 			if (movieLiked == null)

@@ -18,7 +18,7 @@ namespace Common.SharedObject.Conversations
 
 		public override ElementBaseLiked Find(string movieUrl, System.Guid elementId)
 		{
-			MovieLiked movieLiked = User.Movies.Elements.FirstOrDefault(a => a.GetLink() == movieUrl);
+			MovieLiked movieLiked = User.Movies?.Elements?.FirstOrDefault(a => a.GetLink() == movieUrl);
 
 			if (movieLiked == null)
 			{

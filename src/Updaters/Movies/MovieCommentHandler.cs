@@ -108,14 +108,13 @@ namespace Common.Updaters.Movies
             }
 
             var commentToComment = _commentFactory.CreateComment(commentator, comment);
-            var movieComment = movie.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            var movieComment = movie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
             if (movieComment != null)
             {
                 _elementCommentBuilder.AddComment(movieComment, commentToComment);
-                _movieUpdater.Update(movie);
             }
 
-            var commentOfParent = movie.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            var commentOfParent = movie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
             if (commentOfParent == null)
             {
                 throw new Exception($"comment with {commentParentId} does longer exist");
@@ -134,6 +133,8 @@ namespace Common.Updaters.Movies
             }
             // A reply under one's own comment: one member object, so the activity's save keeps the reply.
             if (commentator1.Id == userCommentOfParent.Id) commentator1 = userCommentOfParent;
+            // The reply is stored on the movie only once its parent comment and both members are known.
+            _movieUpdater.Update(movie);
 
             var movieLiked =
                 UnityContainerCommon.GetContainer()
@@ -144,14 +145,13 @@ namespace Common.Updaters.Movies
                 throw new Exception($"movieLiked with  {movie.Link} does longer exist");
             }
 
+            // The parent author's copy takes the reply when it holds the parent; the activity is recorded either way.
             var commentOfParentMovieLiked = movieLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
-            if (commentOfParentMovieLiked == null)
+            if (commentOfParentMovieLiked != null)
             {
-                return commentToComment;
+                _elementCommentBuilder.AddComment(commentOfParentMovieLiked, commentToComment);
+                _userUpdater.UpdateUser(userCommentOfParent);
             }
-
-            _elementCommentBuilder.AddComment(commentOfParentMovieLiked, commentToComment);
-            _userUpdater.UpdateUser(userCommentOfParent);
 
             UnityContainerCommon.GetContainer()
                 .Resolve<IReactionOnCommentMovieUpdater>(
@@ -169,7 +169,7 @@ namespace Common.Updaters.Movies
                 throw new Exception($"movie with {entityId} does longer exist");
             }
 
-            var cinemaComment = movie.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            var cinemaComment = movie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
             if (cinemaComment == null)
             {
                 throw new Exception($"comment with {commentParentId} does longer exist");
@@ -193,13 +193,11 @@ namespace Common.Updaters.Movies
             var commentOfUserMovieLiked =
                 UnityContainerCommon.GetContainer().Resolve<IMovieLikedAdderProvider>(GetUserParameter(userComment))
                     .GetMovie(movie).Comments.FirstOrDefault(a => a.Id == commentParentId);
-            if (commentOfUserMovieLiked == null)
+            if (commentOfUserMovieLiked != null)
             {
-                return;
+                _elementCommentBuilder.RemoveComment(commentOfUserMovieLiked, commentId);
+                _userUpdater.UpdateUser(userComment);
             }
-
-            _elementCommentBuilder.RemoveComment(commentOfUserMovieLiked, commentId);
-            _userUpdater.UpdateUser(userComment);
 
             var userOfComment = _userProvider.GetUserByIdentifier(commentOfcinemaComment.Commentator);
             if (userOfComment == null)

@@ -50,8 +50,8 @@ namespace Common.Core.Activities.Builders
             }
 
             var notes = new List<ElementBaseLiked>();
-            var userMovie = user.Movies.Elements.Find(a => a.GetLink() == movie.GetLink());
-            if (userMovie != null && userMovie.HasLocalNote())
+            var userMovie = user.Movies?.Elements?.Find(a => a.GetLink() == movie.GetLink());
+            if (userMovie != null)
             {
                 if (userMovie.HasLocalNote())
                 {

@@ -46,6 +46,11 @@ namespace Common.Core.Activities.Builders
             var noteObj = UnityContainerCommon.GetContainer()
                                .Resolve<IItemLikedFinder>(ItemLikedFinderType.UserRoleLiked.ToString(), new ParameterOverride("user", noteCreator))
                                .Find(movie.GetLink(), localActivity.RoleNote);
+            if (noteObj == null)
+            {
+                Logger.Error($"activity with {localActivity.RoleNote} exist but related roleNote does longer exist");
+                return null;
+            }
             var comment = noteObj.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
             if (comment != null)
             {

@@ -55,6 +55,13 @@ namespace Common.Core.Activities.Builders
                     new ParameterOverride("user", roleNoter))
                 .Find(movie.GetLink(), localActivity.RoleNote);
 
+            if (roleNote == null)
+            {
+                Logger.Error(string.Format("activity with {0} exist but related roleNote does longer exist",
+                    localActivity.RoleNote));
+                return null;
+            }
+
             var like = roleNote.Likes.FirstOrDefault(a => a.Liker == localActivity.LikerId);
             if (like != null)
             {

@@ -48,6 +48,13 @@ namespace Common.Core.Activities.Builders
                     new ParameterOverride("user", roleNoter))
                 .Find(movie.GetLink(), localActivity.RoleNote);
 
+            if (roleNote == null)
+            {
+                Logger.Error(string.Format("activity with {0} exist but related roleNote does longer exist",
+                    localActivity.RoleNote));
+                return null;
+            }
+
             return new NoteOnMovieRoleResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieDataReducer.GetMovie(movie),

@@ -43,6 +43,11 @@ namespace Common.Core.Activities.Builders
             var noteObj = UnityContainerCommon.GetContainer()
                                .Resolve<IItemLikedFinder>(ItemLikedFinderType.UserMovieItem.ToString(), new ParameterOverride("user", noterUser))
                                .Find(movie.GetLink(), localActivity.CategoryNoteId);
+            if (noteObj == null)
+            {
+                Logger.Error($"activity with {localActivity.CategoryNoteId} exist but related categoryNote does longer exist");
+                return null;
+            }
             //find parent comment
             var parentComment = noteObj.Comments.FirstOrDefault(a => a.Id == localActivity.CommentParentId);
             if (parentComment == null)

@@ -42,6 +42,11 @@ namespace Common.Core.Activities.Builders
             var noteObj = UnityContainerCommon.GetContainer()
                                .Resolve<IItemLikedFinder>(ItemLikedFinderType.UserRoleLiked.ToString(), new ParameterOverride("user", noterUser))
                                .Find(movie.GetLink(), localActivity.RoleNoteId);
+            if (noteObj == null)
+            {
+                Logger.Error($"activity with {localActivity.RoleNoteId} exist but related roleNote does longer exist");
+                return null;
+            }
             //find parent comment
             var parentComment = noteObj.Comments.FirstOrDefault(a => a.Id == localActivity.CommentParentId);
             if (parentComment == null)

@@ -33,12 +33,13 @@ namespace Common.Core.Activities.Builders
             {
                 throw new NullReferenceException(string.Format("{0} cannot be null", "Contacts"));
             }
-            if (user.Contacts.Users == null || !user.Contacts.Users.Any())
+            var noContacts = user.Contacts.Users == null || !user.Contacts.Users.Any();
+            if (noContacts && !(user.Subscribtions?.Users?.Subscriptions?.Any() ?? false))
             {
                 return new List<ActivityResponse>();
             }
 
-            var contacts = UserProvider.GetUserContacts(user);
+            var contacts = noContacts ? new List<UserConversations>() : UserProvider.GetUserContacts(user);
 
             IList<UserConversations> subscribtions;
             if (user.Subscribtions?.Users?.Subscriptions != null)

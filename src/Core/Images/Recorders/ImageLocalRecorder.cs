@@ -52,23 +52,29 @@ namespace Common.Core.Images.Recorders
         public void SaveFileToLocal()
         {
             CreateLocalPath();
-            var client = new WebClient();
-            client.DownloadFile(FilePath, GetLocalPathFile());
+            using (var client = new WebClient())
+            {
+                client.DownloadFile(FilePath, GetLocalPathFile());
+            }
         }
 
         public void SaveFileByFtpFromRemote()
         {
             FtpTools.MakeFtpDir(GetFtpDirectoryPath(), ConfigurationManager.AppSettings["ftp-user"], ConfigurationManager.AppSettings["ftp-password"]);
-            var ftp = new WebClient() { Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ftp-user"], ConfigurationManager.AppSettings["ftp-password"]) };
-            var dataFile = ftp.DownloadData(FilePath);
-            ftp.UploadData(GetFtpFilePath(), dataFile);
+            using (var ftp = new WebClient() { Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ftp-user"], ConfigurationManager.AppSettings["ftp-password"]) })
+            {
+                var dataFile = ftp.DownloadData(FilePath);
+                ftp.UploadData(GetFtpFilePath(), dataFile);
+            }
         }
 
         public void SaveFileByFtp(byte[] filedata)
         {
             FtpTools.MakeFtpDir(GetFtpDirectoryPath(), ConfigurationManager.AppSettings["ftp-user"], ConfigurationManager.AppSettings["ftp-password"]);
-            var ftp = new WebClient() { Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ftp-user"], ConfigurationManager.AppSettings["ftp-password"]) };
-            ftp.UploadData(GetFtpFilePath(), filedata);
+            using (var ftp = new WebClient() { Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ftp-user"], ConfigurationManager.AppSettings["ftp-password"]) })
+            {
+                ftp.UploadData(GetFtpFilePath(), filedata);
+            }
         }
 
         public void SaveFileByFtpFromBase64(string base64String)
@@ -87,8 +93,10 @@ namespace Common.Core.Images.Recorders
             var dataFile = Convert.FromBase64String(base64Data);
 
             MakeFtpDir();
-            var ftp = GetClient();
-            ftp.UploadData(GetFtpFilePath(), dataFile);
+            using (var ftp = GetClient())
+            {
+                ftp.UploadData(GetFtpFilePath(), dataFile);
+            }
         }
 
         private void SetExtension(string extension)
