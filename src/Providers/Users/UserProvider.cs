@@ -23,7 +23,7 @@ namespace Common.Providers.Users
 
         public IList<UserConversations> GetUsers(int start, int offset)
         {
-            return GetCompleteUsers().ToList().OrderByDescending(a => a.Activities.Count).Skip(start).Take(offset).ToList();
+            return GetCompleteUsers().OrderByDescending(a => a.Activities.Count).Skip(start).Take(offset).ToList();
         }
 
         public IQueryable<UserConversations> GetCompleteUsers()
