@@ -111,10 +111,6 @@ namespace Common.SharedObject.Conversations.Contacts
         private void AddPropagedMovie(List<UserPropagatedItems> list, string userId, string urlMovie, UserPropagatedItemState state)
         {
             AddUser(userId);
-            if (list == null)
-            {
-                list = new List<UserPropagatedItems>();
-            }
             var item = list.SingleOrDefault(a => a.UserId == userId) ?? new UserPropagatedItems { UserId = userId };
             if (item.MoviesShared.All(a => a.Url != urlMovie))
             {
