@@ -34,7 +34,7 @@ namespace Common.Core.Activities.Builders
                 throw new Exception(string.Format("movie with {0} does longer exist", localActivity.MovieId));
             }
 
-            var user = userLoader.GetEntityItem((localActivity.UserId)) as UserConversations;
+            var user = userLoader.GetEntityItem(localActivity.UserId) as UserConversations;
             if (user == null)
             {
                 throw new Exception(string.Format("user with {0} does longer exist", localActivity.UserId));

@@ -60,7 +60,7 @@ namespace Common.Core.Activities.Builders
                 return null;
             }
 
-            CommentOnCategoryNoteResponse response = new CommentOnCategoryNoteResponse(ActivityResponseFactory.Create(localActivity))
+            return new CommentOnCategoryNoteResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Commentator = UserDataReducer.GetUser(commentCreator),
                 Movie = MovieDataReducer.GetMovie(movie),
@@ -68,8 +68,6 @@ namespace Common.Core.Activities.Builders
                 CategoryNote = UnityContainerCommon.GetContainer().Resolve<IMovieItemLikedWithImageFactory>().Create(noteObj as MovieItemLiked),
                 CategoryNoter = UserDataReducer.GetUser(noteCreator)
             };
-
-            return response;
         }
     }
 }

@@ -43,14 +43,12 @@ namespace Common.Core.Activities.Builders
                 return null;
             }
 
-            CommentOnMovieResponse response = new CommentOnMovieResponse(ActivityResponseFactory.Create(localActivity))
+            return new CommentOnMovieResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieDataReducer.GetMovie(movie),
                 Commentator = UserDataReducer.GetUser(userData),
                 Comment = comment,
             };
-
-            return response;
         }
     }
 }

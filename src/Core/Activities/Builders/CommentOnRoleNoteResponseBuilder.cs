@@ -54,7 +54,7 @@ namespace Common.Core.Activities.Builders
             var comment = noteObj.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
             if (comment != null)
             {
-                CommentOnRoleNoteResponse response = new CommentOnRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
+                return new CommentOnRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Commentator = UserDataReducer.GetUser(commentCreator),
                     Movie = MovieDataReducer.GetMovie(movie),
@@ -62,8 +62,6 @@ namespace Common.Core.Activities.Builders
                     Comment = comment,
                     RoleNote = noteObj
                 };
-
-                return response;
             }
             else
             {

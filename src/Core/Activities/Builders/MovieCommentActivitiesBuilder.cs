@@ -25,12 +25,9 @@ namespace Common.Core.Activities.Builders
 
             var types = ActivitiesTypesProvider.GetMovieDirectCommentTypes();
 
-            var localcActivities =
-                GetLocalActivityDatas(user.Activities.Where(a => types.Contains(a.Type)).Where(a => a is IActivityMovie && (a as IActivityMovie).MovieId == movieId)
+            return GetLocalActivityDatas(user.Activities.Where(a => types.Contains(a.Type)).Where(a => a is IActivityMovie && (a as IActivityMovie).MovieId == movieId)
                 .Skip(start)
                 .Take(offset).ToList());
-
-            return localcActivities;
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Common.Core.Activities.Builders
             if (commentCreatorUser == null)
                 throw new Exception($"user with {localActivity.ReactionUserId} does longer exist");
 
-            ReactionOnCommentCategoryNoteResponse response = new ReactionOnCommentCategoryNoteResponse(ActivityResponseFactory.Create(localActivity))
+            return new ReactionOnCommentCategoryNoteResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieDataReducer.GetMovie(movie),
                 Comment = commentData,
@@ -81,8 +81,6 @@ namespace Common.Core.Activities.Builders
                 CategoryNote = UnityContainerCommon.GetContainer().Resolve<IMovieItemLikedWithImageFactory>().Create(noteObj as MovieItemLiked),
                 CommentatorParentUser = UserDataReducer.GetUser(parentCommentCreatorUser)
             };
-
-            return response;
         }
     }
 }

@@ -53,7 +53,7 @@ namespace Common.Core.Activities.Builders
             if (commentCreatorUser == null)
                 throw new Exception($"user with {localActivity.ReactionUserId} does longer exist");
 
-            ReactionOnCommentMovieResponse response = new ReactionOnCommentMovieResponse(ActivityResponseFactory.Create(localActivity))
+            return new ReactionOnCommentMovieResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieDataReducer.GetMovie(movie),
                 Comment = new_comment,
@@ -61,8 +61,6 @@ namespace Common.Core.Activities.Builders
                 CommentatorParentUser = UserDataReducer.GetUser(commentCreatorParentUser),
                 Commentator = UserDataReducer.GetUser(commentCreatorUser)
             };
-
-            return response;
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Common.Core.Activities.Builders
             if (commentCreatorUser == null)
                 throw new Exception($"user with {localActivity.ReactionUserId} does longer exist");
 
-            ReactionOnCommentRoleNoteResponse response = new ReactionOnCommentRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
+            return new ReactionOnCommentRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Commentator = UserDataReducer.GetUser(commentCreatorUser),
                 Movie = MovieDataReducer.GetMovie(movie),
@@ -80,8 +80,6 @@ namespace Common.Core.Activities.Builders
                 CommentatorParentUser = UserDataReducer.GetUser(parentCommentCreatorUser),
                 RoleNoter = UserDataReducer.GetUser(noterUser)
             };
-
-            return response;
         }
     }
 }

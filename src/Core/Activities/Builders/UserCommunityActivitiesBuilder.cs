@@ -48,8 +48,7 @@ namespace Common.Core.Activities.Builders
             }
             else
             {
-                IList<UserConversations> tmp = new List<UserConversations>();
-                subscribtions = tmp;
+                subscribtions = new List<UserConversations>();
             }
 
             if (user.Subscribtions?.Users?.Subscriptions == null)
