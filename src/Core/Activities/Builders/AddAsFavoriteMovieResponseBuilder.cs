@@ -60,7 +60,7 @@ namespace Common.Core.Activities.Builders
                 throw new Exception($"user with {data.UserId} does longer exist");
             }
 
-            var watchList = new List<Cinema>();
+            var favoriteMovies = new List<Cinema>();
             if (user.Movies?.Elements != null)
             {
                 var urls = user.Movies.Elements
@@ -71,7 +71,7 @@ namespace Common.Core.Activities.Builders
                 var stopWatch = new Stopwatch();
                 
                 stopWatch.Start();
-                watchList = _moviesProvider.GetMoviesByUrls(urls);
+                favoriteMovies = _moviesProvider.GetMoviesByUrls(urls);
                 stopWatch.Stop();
 
                 Console.WriteLine("Elapsed={0}",stopWatch.Elapsed);
@@ -82,7 +82,7 @@ namespace Common.Core.Activities.Builders
                        Movie = MovieDataReducer.GetMovie(movie),
                        User = user,
                        FavoritesMovies =
-                           watchList.Select(a => MovieDataReducer.GetMovie(a)).ToList()
+                           favoriteMovies.Select(a => MovieDataReducer.GetMovie(a)).ToList()
                    };
         }
         #endregion

@@ -39,8 +39,8 @@ namespace Common.Core.Activities.Builders
                 return null;
             }
 
-            var new_comment = parentComment.Comments.FirstOrDefault(a => a.Id == localActivity.ReactionId);
-            if(new_comment == null)
+            var newComment = parentComment.Comments.FirstOrDefault(a => a.Id == localActivity.ReactionId);
+            if(newComment == null)
             {
                 Logger.Error($"activity with {localActivity.ReactionId} exist but related comment does longer exist");
                 return null;
@@ -56,7 +56,7 @@ namespace Common.Core.Activities.Builders
             return new ReactionOnCommentMovieResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieDataReducer.GetMovie(movie),
-                Comment = new_comment,
+                Comment = newComment,
                 ParentComment = parentComment,
                 CommentatorParentUser = UserDataReducer.GetUser(commentCreatorParentUser),
                 Commentator = UserDataReducer.GetUser(commentCreatorUser)
