@@ -117,14 +117,14 @@ namespace Common.Core.Searches
 		public override ISearcher Search()
 		{
 			var movies = MongoContext.Instance.CinemaFactory.GetCinemasByName(Query);
-			var users = PersonBaseEntitiesCache.Instance.GetPersonsbyName(Query);
+			var persons = PersonBaseEntitiesCache.Instance.GetPersonsbyName(Query);
 
 			this.Results.AddRange(Classifier.GetHighLevels(movies.OfType<ILevelItemSearchable>().ToList(), Query).OfType<Cinema>());
-			this.Results.AddRange(Classifier.GetHighLevels(users.OfType<ILevelItemSearchable>().ToList(), Query).OfType<PersonBase>());
+			this.Results.AddRange(Classifier.GetHighLevels(persons.OfType<ILevelItemSearchable>().ToList(), Query).OfType<PersonBase>());
 			this.Results.AddRange(Classifier.GetMiddleLevels(movies.OfType<ILevelItemSearchable>().ToList(), Query).OfType<Cinema>());
-			this.Results.AddRange(Classifier.GetMiddleLevels(users.OfType<ILevelItemSearchable>().ToList(), Query).OfType<PersonBase>());
+			this.Results.AddRange(Classifier.GetMiddleLevels(persons.OfType<ILevelItemSearchable>().ToList(), Query).OfType<PersonBase>());
 			this.Results.AddRange(Classifier.GetLowLevels(movies.OfType<ILevelItemSearchable>().ToList(), Query).OfType<Cinema>());
-			this.Results.AddRange(Classifier.GetLowLevels(users.OfType<ILevelItemSearchable>().ToList(), Query).OfType<PersonBase>());
+			this.Results.AddRange(Classifier.GetLowLevels(persons.OfType<ILevelItemSearchable>().ToList(), Query).OfType<PersonBase>());
 
 			return this;
 	

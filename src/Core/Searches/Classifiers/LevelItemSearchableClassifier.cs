@@ -12,7 +12,6 @@ namespace Common.Core.Searches.Classifiers
             return items
                 .Where(a => a.GetName().Split(' ').Any(b => b.ToLower() == query) && !a.GetImage().IsNullOrEmpty())
                 .Select(a => { a.SetsearchPertinence(3); return a; })
-                .ToList()
                 .ToList();
         }
 
