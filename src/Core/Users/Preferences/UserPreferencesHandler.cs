@@ -14,13 +14,13 @@ namespace Common.Core.Users.Preferences
     {
         private readonly IUserProvider _userProvider;
         private readonly IUserUpdater _userUpdater;
-        private readonly IUserPreferenceBuilder _categeoryPreferenceBuilder;
+        private readonly IUserPreferenceBuilder _preferenceBuilder;
         
         public UserPreferencesHandler(PreferenceType type)
         {           
             _userProvider = UnityContainerCommon.GetContainer().Resolve<IUserProvider>();
             _userUpdater = UnityContainerCommon.GetContainer().Resolve<IUserUpdater>();
-            _categeoryPreferenceBuilder = UnityContainerCommon.GetContainer().Resolve<IUserPreferenceBuilder>(type.ToString());
+            _preferenceBuilder = UnityContainerCommon.GetContainer().Resolve<IUserPreferenceBuilder>(type.ToString());
         }
 
         public void AddCategory(string userid, string categoryLabel, int degree)
@@ -46,7 +46,7 @@ namespace Common.Core.Users.Preferences
                 throw new UserNotExistException(userid);
             }
 
-            _categeoryPreferenceBuilder.Build(user, categoryLabel, degree);
+            _preferenceBuilder.Build(user, categoryLabel, degree);
 
             _userUpdater.UpdateUser(user);
         }

@@ -40,9 +40,9 @@ namespace Common.Core.Users.Suggestions
                 .GetOtherTags(tagNames, start, offset)
                 .ToList();
 
-            foreach (var questionOnTagMovieses in list)
+            foreach (var question in list)
             {
-                questionOnTagMovieses.Samples = TagSamplesFormator.GetList(questionOnTagMovieses.Samples);
+                question.Samples = TagSamplesFormator.GetList(question.Samples);
             }
 
             return list;

@@ -26,11 +26,11 @@ namespace Common.Core.Users.Suggestions.Movies.Builders
             }
 
             var personWithoutPhoto = persons.Where(a => a.Photo.IsNullOrEmpty()).AsQueryable();
-            var linkethPersons = _personsProvider.GetPersons(personWithoutPhoto.Select(a => a.Link).ToList());
+            var linkedPersons = _personsProvider.GetPersons(personWithoutPhoto.Select(a => a.Link).ToList());
 
             foreach (var person in personWithoutPhoto)
             {
-                var linkedPerson = linkethPersons.FirstOrDefault(a => a.GetLink() == person.GetLink());
+                var linkedPerson = linkedPersons.FirstOrDefault(a => a.GetLink() == person.GetLink());
                 if (linkedPerson != null)
                 {
                     person.Photo = linkedPerson.Photo;
