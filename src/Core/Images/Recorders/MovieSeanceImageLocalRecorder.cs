@@ -1,7 +1,5 @@
 using System;
 using System.Configuration;
-using System.IO;
-using SystemIoPath = System.IO.Path;
 
 namespace Common.Core.Images.Recorders
 {
@@ -9,8 +7,7 @@ namespace Common.Core.Images.Recorders
     {
         private readonly MovieSeanceImageRequest _request; 
 
-        public MovieSeanceImageLocalRecorder(MovieSeanceImageRequest request
-            )
+        public MovieSeanceImageLocalRecorder(MovieSeanceImageRequest request)
         {
             _request = request;
         }
