@@ -14,8 +14,6 @@ namespace Common.Core.Pertinences
 
         public int GetPertinence(UserConversations user, Cinema movie)
         {
-            var pertinence = 0;            
-
             var favoritesDegrees = new List<int>{5,4,3};
 
             var categories = movie.Categories
@@ -33,7 +31,7 @@ namespace Common.Core.Pertinences
                     .Any(b => String.Equals(a.Label, b, StringComparison.CurrentCultureIgnoreCase)))
                 .ToList();
 
-            return pertinence + (categories.Count * 100) + (tags.Count * 100) + (deepTags.Count * 10 * 
+            return (categories.Count * 100) + (tags.Count * 100) + (deepTags.Count * 10 * 
                 deepTags.Sum(a => a.CountIteration));
         }
 
