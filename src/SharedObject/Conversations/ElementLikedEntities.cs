@@ -61,16 +61,16 @@ namespace Common.SharedObject.Conversations
 
 		public List<string> GetElements(int degree, List<string> tagsToRemoves = null)
 		{
-			IEnumerable<ElementLiked> users = Elements.Where(a => a.HasThisDegree(degree));
+			IEnumerable<ElementLiked> elementsOfDegree = Elements.Where(a => a.HasThisDegree(degree));
 
 			if (tagsToRemoves == null)
 			{
-				return users.Select(a => a.Name).ToList();
+				return elementsOfDegree.Select(a => a.Name).ToList();
 			}
 
 			// Names listed in tagsToRemoves are excluded; a null list keeps every name of that
 			// degree.
-			return users.Where(a => tagsToRemoves.All(b => b != a.Name)).Select(a => a.Name).ToList();
+			return elementsOfDegree.Where(a => tagsToRemoves.All(b => b != a.Name)).Select(a => a.Name).ToList();
 		}
 
 		public List<string> GetElements(List<int> degrees)

@@ -68,18 +68,17 @@ namespace Common.SharedObject.Critics
 
 		private OpinionsOnMovie GetOpinions(MovieOpinionEnum movieOpinion)
 		{
-			OpinionsOnMovie numberOfUserOpinion = null;
-			// Keeps the commentators who gave this film this opinion. All three opinions go
-			// through this method, whatever the variable name says.
-			var commentatorsForExcellentOpinion = _commentators.Where(a => a.Critics.Any(b => b.MovieLink == _movieLink && b.Opinion == movieOpinion)).ToList();
+			OpinionsOnMovie opinions = null;
+			// Keeps the commentators who gave this film this opinion.
+			var commentatorsWithOpinion = _commentators.Where(a => a.Critics.Any(b => b.MovieLink == _movieLink && b.Opinion == movieOpinion)).ToList();
 
 			// Returning before the division means the divisor below is always at least one.
-			if (!commentatorsForExcellentOpinion.Any())
+			if (!commentatorsWithOpinion.Any())
 				return null;
 
-			numberOfUserOpinion = new OpinionsOnMovie { Type = movieOpinion };
+			opinions = new OpinionsOnMovie { Type = movieOpinion };
 
-			commentatorsForExcellentOpinion.ForEach(commentator =>
+			commentatorsWithOpinion.ForEach(commentator =>
 			{
 				// A commentator with two critics of the same film and opinion makes
 				// SingleOrDefault throw.
@@ -87,11 +86,11 @@ namespace Common.SharedObject.Critics
 				{
 					// Sentences are matched without regard to case: "Great" and "great" count as
 					// one item, which keeps its first spelling.
-					if (!numberOfUserOpinion.Items.Any() || numberOfUserOpinion.Items.All(b => b.Sentence.ToLower() != sentence.ToLower()))
-						numberOfUserOpinion.Items.Add(new OpinionsOnMovieItem { Sentence = sentence, NumberOfPerson = 1 });
+					if (!opinions.Items.Any() || opinions.Items.All(b => b.Sentence.ToLower() != sentence.ToLower()))
+						opinions.Items.Add(new OpinionsOnMovieItem { Sentence = sentence, NumberOfPerson = 1 });
 					else
 					{
-						var opinionsOnMovieItem = numberOfUserOpinion.Items.SingleOrDefault(a => a.Sentence.ToLower() == sentence.ToLower());
+						var opinionsOnMovieItem = opinions.Items.SingleOrDefault(a => a.Sentence.ToLower() == sentence.ToLower());
 
 						if (opinionsOnMovieItem != null) 
 							opinionsOnMovieItem.NumberOfPerson++;
@@ -101,10 +100,10 @@ namespace Common.SharedObject.Critics
 
 			// The share of all commentators given who gave this opinion. Example: 1 of 4
 			// commentators gives 25, however many sentences they wrote.
-			numberOfUserOpinion.Poucentage =
-				(double) commentatorsForExcellentOpinion.Count / (_commentators.Count()) * 100;
+			opinions.Poucentage =
+				(double) commentatorsWithOpinion.Count / (_commentators.Count()) * 100;
 
-			return numberOfUserOpinion;
+			return opinions;
 		}
 	}
 }

@@ -142,12 +142,12 @@ namespace Common.SharedObject.ESeries
             {
                 return 1;
             }
-            var otherTempPerson = obj as Series;
-            if (otherTempPerson == null)
+            var otherSeries = obj as Series;
+            if (otherSeries == null)
             {
                 throw new Exception(string.Format("Exception occur when object try cast to {0}.", GetType()));
             }
-            return string.Compare(Name, otherTempPerson.Name, StringComparison.Ordinal);
+            return string.Compare(Name, otherSeries.Name, StringComparison.Ordinal);
         }
     }
 }

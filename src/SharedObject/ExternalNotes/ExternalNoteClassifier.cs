@@ -18,7 +18,7 @@ namespace Common.SharedObject.ExternalNotes
 
             // One empty note per known site, so that each matched note can be written straight
             // into its index.
-            var result = GetResult(ExternalNoteProviderClassified.Instance.Count).ToList();
+            var result = GetEmptyNotes(ExternalNoteProviderClassified.Instance.Count).ToList();
 
             foreach (var note in notes)
             {
@@ -36,14 +36,14 @@ namespace Common.SharedObject.ExternalNotes
             result = result.Where(a => !a.Site.IsNullOrEmpty()).ToList();
 
             // Example: notes [Rotten Tomatoes, Foo, IMDb] give [IMDb, Rotten Tomatoes, Foo].
-            var finalNotes = notes.Where(a => result.All(b => a.Site != b.Site)).ToList();
+            var otherNotes = notes.Where(a => result.All(b => a.Site != b.Site)).ToList();
 
-            finalNotes.ForEach(result.Add);
+            otherNotes.ForEach(result.Add);
 
             return result;
         }
 
-        private static IEnumerable<ExternalNote> GetResult(int count)
+        private static IEnumerable<ExternalNote> GetEmptyNotes(int count)
         {
             var externalNotes = new List<ExternalNote>();
             for (int i = 0; i < count; i++)

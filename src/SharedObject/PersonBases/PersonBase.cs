@@ -73,23 +73,23 @@ namespace Common.SharedObject.PersonBases
 
         public virtual int GetPertinence()
         {
-            int l_pertinence = 0;
+            int pertinence = 0;
 
             if (PhotosCount > 0)
-                l_pertinence += PhotosCount * 40;
+                pertinence += PhotosCount * 40;
 
             if (VideosCount > 0)
-                l_pertinence += VideosCount * 30;
+                pertinence += VideosCount * 30;
 
             if (FilmsCount > 0)
-                l_pertinence += FilmsCount * 10;
+                pertinence += FilmsCount * 10;
 
             if (!Photo.IsNullOrEmpty())
-                l_pertinence += 100;
+                pertinence += 100;
 
-            l_pertinence += _searchPertinence * 2000;
+            pertinence += _searchPertinence * 2000;
 
-            return l_pertinence;
+            return pertinence;
         }
 
         private int _searchPertinence;

@@ -143,7 +143,7 @@ namespace Common.SharedObject.Persons
                 case 1:
                     return Crafts.First();
                 default:
-                    return firstCrafts.Aggregate((a1, a2) => a1 + ", " + a2) + string.Format(" {0} ", separator) + Crafts.Take(count).Last();
+                    return firstCrafts.Aggregate((a, b) => a + ", " + b) + string.Format(" {0} ", separator) + Crafts.Take(count).Last();
             }
         }
 
@@ -163,61 +163,61 @@ namespace Common.SharedObject.Persons
 
         public int GetVideosCount()
         {
-            int l_all = 0;
+            int count = 0;
 
             if (SeriesVideos != null && SeriesVideos.Any())
             {
-                l_all += SeriesVideos.Count;
+                count += SeriesVideos.Count;
             }
 
             if (EmissionVideos != null && EmissionVideos.Any())
             {
-                l_all += EmissionVideos.Count;
+                count += EmissionVideos.Count;
             }
 
             if (InterviewVideos != null && InterviewVideos.Any())
             {
-                l_all += InterviewVideos.Count;
+                count += InterviewVideos.Count;
             }
 
             if (ReportsVideos != null && ReportsVideos.Any())
             {
-                l_all += ReportsVideos.Count;
+                count += ReportsVideos.Count;
             }
 
             if (MoviesVideos != null && MoviesVideos.Any())
             {
-                l_all += MoviesVideos.Count;
+                count += MoviesVideos.Count;
             }
 
-            return l_all;
+            return count;
         }
 
         public int GetPhotosCount()
         {
-            int l_all = 0;
+            int count = 0;
 
             if (!Photo.IsNullOrEmpty())
             {
-                l_all += 1;
+                count += 1;
             }
 
             if (MoviePhotos != null && MoviePhotos.Any())
             {
-                l_all += MoviePhotos.Count;
+                count += MoviePhotos.Count;
             }
 
             if (SeriesPhotos != null && SeriesPhotos.Any())
             {
-                l_all += SeriesPhotos.Count;
+                count += SeriesPhotos.Count;
             }
 
             if (PromotionalPhotos != null && PromotionalPhotos.Any())
             {
-                l_all += PromotionalPhotos.Count;
+                count += PromotionalPhotos.Count;
             }
 
-            return l_all;
+            return count;
         }
 
         public int GetFilmsCount()
@@ -232,14 +232,14 @@ namespace Common.SharedObject.Persons
 
         public int GetAwardCount()
         {
-            int l_all = 0;
+            int count = 0;
 
             if (Awards == null)
-                return l_all;
+                return count;
 
-            l_all += Awards.Count;
+            count += Awards.Count;
 
-            return l_all;
+            return count;
         }
 
         public List<string> GetMovieLinks()
