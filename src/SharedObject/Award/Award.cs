@@ -86,9 +86,7 @@ namespace Common.SharedObject.Award
             if (Items == null || !Items.Any()) return ToString();
 
             // Items are joined with "_", each in the form film link-status-value.
-            var itemsString = Items.Select(a => a.ToString()).Aggregate((a, b) => a + "_" + b);
-
-            return itemsString;
+            return Items.Select(a => a.ToString()).Aggregate((a, b) => a + "_" + b);
         }
     }
 
@@ -101,10 +99,7 @@ namespace Common.SharedObject.Award
         /// </summary>
         public AwardForFilmWithImage(AwardForFilm parent)
         {
-            var type = parent.GetType();
-            var properties = type.GetProperties();
-
-            foreach (var info in properties)
+            foreach (var info in parent.GetType().GetProperties())
             {
                 GetType().GetProperty(info.Name)?.SetValue(this, info.GetValue(parent, null), null);
             }

@@ -86,9 +86,7 @@ namespace Common.SharedObject.Conversations
 				return Elements != null && Elements.Any();
 			}
 
-			int localDegree = degree.Value;
-
-			return Elements.Any(a => a.HasThisDegree(localDegree));
+			return Elements.Any(a => a.HasThisDegree(degree.Value));
 		}
 	}
 }

@@ -68,7 +68,6 @@ namespace Common.SharedObject.Critics
 
 		private OpinionsOnMovie GetOpinions(MovieOpinionEnum movieOpinion)
 		{
-			OpinionsOnMovie opinions = null;
 			// Keeps the commentators who gave this film this opinion.
 			var commentatorsWithOpinion = _commentators.Where(a => a.Critics.Any(b => b.MovieLink == _movieLink && b.Opinion == movieOpinion)).ToList();
 
@@ -76,7 +75,7 @@ namespace Common.SharedObject.Critics
 			if (!commentatorsWithOpinion.Any())
 				return null;
 
-			opinions = new OpinionsOnMovie { Type = movieOpinion };
+			var opinions = new OpinionsOnMovie { Type = movieOpinion };
 
 			commentatorsWithOpinion.ForEach(commentator =>
 			{
@@ -101,7 +100,7 @@ namespace Common.SharedObject.Critics
 			// The share of all commentators given who gave this opinion. Example: 1 of 4
 			// commentators gives 25, however many sentences they wrote.
 			opinions.Poucentage =
-				(double) commentatorsWithOpinion.Count / (_commentators.Count()) * 100;
+				(double) commentatorsWithOpinion.Count / _commentators.Count() * 100;
 
 			return opinions;
 		}

@@ -110,7 +110,7 @@ namespace Common.SharedObject.PersonBases
     {
         public PersonBase Create(Person person)
         {
-            var personBase = new PersonBase()
+            return new PersonBase
             {
                 Id = person.Id,
                 Photo = person.Photo,
@@ -120,8 +120,6 @@ namespace Common.SharedObject.PersonBases
                 PhotosCount = person.PhotosCount ?? 0,
                 VideosCount = person.VideosCount ?? 0
             };
-
-            return personBase;
         }
     }
 }

@@ -136,7 +136,7 @@ namespace Common.SharedObject.Persons
             if (Crafts == null || !Crafts.Any())
                 return string.Empty;
 
-            List<string> firstCrafts = Crafts.Take(count).WithoutLast().ToArray().ToList();
+            List<string> firstCrafts = Crafts.Take(count).WithoutLast().ToList();
 
             switch (Math.Min(count, Crafts.Count))
             {
