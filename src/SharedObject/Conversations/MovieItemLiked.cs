@@ -21,9 +21,8 @@ namespace Common.SharedObject.Conversations
 		{
 			foreach (var info in parent.GetType().GetProperties())
 			{
-				// Get all properies    
-				GetType().GetProperty(info.Name)?.SetValue(this, info.GetValue(parent, null), null);
 				// Copy values to same named property in derived class
+				GetType().GetProperty(info.Name)?.SetValue(this, info.GetValue(parent, null), null);
 			}
 		}
 

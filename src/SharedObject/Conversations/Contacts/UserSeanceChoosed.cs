@@ -6,7 +6,7 @@ namespace Common.SharedObject.Conversations.Contacts
     [Serializable, DataContract]
     public class UserSeanceChoosed
     {
-        #region Props
+        #region Seance
         [DataMember]
         public string Room { get; set; }
 
@@ -27,7 +27,7 @@ namespace Common.SharedObject.Conversations.Contacts
         }
         #endregion
 
-        #region Methods
+        #region Notification
         [DataMember]
         public bool IsNotified { get; set; }
 
