@@ -1,3 +1,4 @@
+using Common.Datas;
 using Common.Datas.CollectionFactories.Activities;
 using Evrifen.Service.Utilities;
 using System;
@@ -19,16 +20,16 @@ namespace Common.Updaters.Activities
                 throw new Exception("Cannot save activity with empty's id");
             }
 
-            var alreadyExisted = global::Common.Datas.MongoContext.Instance.Activities.GetCollectionQuery()
+            var alreadyExisted = MongoContext.Instance.Activities.GetCollectionQuery()
                 .SingleOrDefault(a => a.Id == activity.Id);
 
             if (alreadyExisted != null)
             {
-                global::Common.Datas.MongoContext.Instance.Activities.Update(activity);
+                MongoContext.Instance.Activities.Update(activity);
                 return;
             }
 
-            global::Common.Datas.MongoContext.Instance.Activities.Add(activity);
+            MongoContext.Instance.Activities.Add(activity);
         }
 
         public void Remove(string activityId)
@@ -38,7 +39,7 @@ namespace Common.Updaters.Activities
                 throw new ArgumentNullException("activityId");
             }
 
-            global::Common.Datas.MongoContext.Instance.Activities.Remove(activityId);
+            MongoContext.Instance.Activities.Remove(activityId);
         }
     }
 }

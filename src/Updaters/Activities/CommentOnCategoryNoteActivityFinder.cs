@@ -19,11 +19,11 @@ namespace Common.Updaters.Activities
 
         public bool ActivityPredicate(ActivityData activity, Guid commentId)
         {
-            var commentMovieActivity = activity as CommentOnCategoryNoteData;
+            var commentActivity = activity as CommentOnCategoryNoteData;
 
-            if (commentMovieActivity != null)
+            if (commentActivity != null)
             {
-                return commentMovieActivity.CommentId == commentId;
+                return commentActivity.CommentId == commentId;
             }
 
             return false;

@@ -19,9 +19,9 @@ namespace Common.Updaters.Activities
 
         public bool ActivityPredicate(ActivityData activity, Guid categoryNoteId, string liker)
         {
-            var l = activity as LikeOnCategoryNoteData;
+            var likeActivity = activity as LikeOnCategoryNoteData;
 
-            return l != null && l.CategoryNoteId == categoryNoteId && l.LikerId == liker;
+            return likeActivity != null && likeActivity.CategoryNoteId == categoryNoteId && likeActivity.LikerId == liker;
         }
     }
 }

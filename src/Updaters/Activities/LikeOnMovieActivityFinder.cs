@@ -18,9 +18,9 @@ namespace Common.Updaters.Activities
 
         public bool ActivityPredicate(ActivityData activity, string movieId, string likerId)
         {
-            var lm = activity as LikeOnMovieData;
+            var likeActivity = activity as LikeOnMovieData;
 
-            return lm != null && lm.MovieId == movieId && lm.LikerId == likerId;
+            return likeActivity != null && likeActivity.MovieId == movieId && likeActivity.LikerId == likerId;
         }
     }
 }

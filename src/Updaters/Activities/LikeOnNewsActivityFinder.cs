@@ -18,9 +18,9 @@ namespace Common.Updaters.Activities
 
         public bool ActivityPredicate(ActivityData activity, string newsId, string likerId)
         {
-            var ln = activity as LikeOnNewsData;
+            var likeActivity = activity as LikeOnNewsData;
 
-            return ln != null && ln.NewsId == newsId && ln.LikerId == likerId;
+            return likeActivity != null && likeActivity.NewsId == newsId && likeActivity.LikerId == likerId;
         }
     }
 }

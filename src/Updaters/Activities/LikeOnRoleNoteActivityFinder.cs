@@ -19,9 +19,9 @@ namespace Common.Updaters.Activities
 
         public bool ActivityPredicate(ActivityData activity, string movieId, Guid roleNoteId, string likerId)
         {
-            var lrm = activity as LikeOnRoleNoteData;
+            var likeActivity = activity as LikeOnRoleNoteData;
 
-            return lrm != null && lrm.MovieId == movieId && lrm.RoleNote == roleNoteId && lrm.LikerId == likerId;
+            return likeActivity != null && likeActivity.MovieId == movieId && likeActivity.RoleNote == roleNoteId && likeActivity.LikerId == likerId;
         }
     }
 }
