@@ -26,12 +26,12 @@ namespace Common.Updaters.FNews
 
         public NewsCommentHandler()
         {
-            var containter = UnityContainerCommon.GetContainer();
-            _elementCommentBuilder = containter.Resolve<IElementCommentBuilder>();
-            _commentFactory = containter.Resolve<ICommentFactory>();
-            _newsUpdater = containter.Resolve<INewsUpdater>();
-            _newsProvider = containter.Resolve<INewsProvider>();
-            _userProvider = containter.Resolve<IUserProvider>();
+            var container = UnityContainerCommon.GetContainer();
+            _elementCommentBuilder = container.Resolve<IElementCommentBuilder>();
+            _commentFactory = container.Resolve<ICommentFactory>();
+            _newsUpdater = container.Resolve<INewsUpdater>();
+            _newsProvider = container.Resolve<INewsProvider>();
+            _userProvider = container.Resolve<IUserProvider>();
         }
 
         public LocalComment AddComment(string commentator, string entityId, string comment)
@@ -51,8 +51,8 @@ namespace Common.Updaters.FNews
                 throw new ArgumentNullException(nameof(comment));
             }
 
-            var commentaorConversation = _userProvider.GetUserByIdentifier(commentator);
-            if (commentaorConversation == null)
+            var user = _userProvider.GetUserByIdentifier(commentator);
+            if (user == null)
             {
                 throw new UserNotExistException(commentator);
             }
@@ -63,13 +63,13 @@ namespace Common.Updaters.FNews
                 throw new NewsNotExistException(entityId);
             }
 
-            var newsComment = _commentFactory.CreateComment(commentaorConversation.Id, comment);
+            var newsComment = _commentFactory.CreateComment(user.Id, comment);
             _elementCommentBuilder.AddComment(news, newsComment);
 
             _newsUpdater.Update(news);
 
             UnityContainerCommon.GetContainer()
-                .Resolve<ICommentOnNewsActivityUpdater>(GetUserParameter(commentaorConversation))
+                .Resolve<ICommentOnNewsActivityUpdater>(GetUserParameter(user))
                 .Add(newsComment.Id, entityId, newsComment.Commentator);
 
             return newsComment;

@@ -126,13 +126,13 @@ namespace Common.Updaters.Movies
                 throw new Exception($"user with {commentOfParent.Commentator} does longer exist");
             }
 
-            var commentator1 = _userProvider.GetUserByIdentifier(commentator);
-            if (commentator1 == null)
+            var commentatorUser = _userProvider.GetUserByIdentifier(commentator);
+            if (commentatorUser == null)
             {
                 throw new Exception($"user with {commentator} does longer exist");
             }
             // A reply under one's own comment: one member object, so the activity's save keeps the reply.
-            if (commentator1.Id == userCommentOfParent.Id) commentator1 = userCommentOfParent;
+            if (commentatorUser.Id == userCommentOfParent.Id) commentatorUser = userCommentOfParent;
             // The reply is stored on the movie only once its parent comment and both members are known.
             _movieUpdater.Update(movie);
 
@@ -155,7 +155,7 @@ namespace Common.Updaters.Movies
 
             UnityContainerCommon.GetContainer()
                 .Resolve<IReactionOnCommentMovieUpdater>(
-                    GetUserParameter(commentator1))
+                    GetUserParameter(commentatorUser))
                 .Add(commentToComment.Id, movie.Id, commentOfParent.Id, userCommentOfParent.Id,
                     commentToComment.Commentator);
             return commentToComment;
@@ -175,8 +175,8 @@ namespace Common.Updaters.Movies
                 throw new Exception($"comment with {commentParentId} does longer exist");
             }
 
-            var commentOfcinemaComment = cinemaComment.Comments.FirstOrDefault(a => a.Id == commentId);
-            if (commentOfcinemaComment == null)
+            var commentOfCinemaComment = cinemaComment.Comments.FirstOrDefault(a => a.Id == commentId);
+            if (commentOfCinemaComment == null)
             {
                 throw new Exception($"comment with {commentParentId} does longer contain comment with {commentId}");
             }
@@ -199,10 +199,10 @@ namespace Common.Updaters.Movies
                 _userUpdater.UpdateUser(userComment);
             }
 
-            var userOfComment = _userProvider.GetUserByIdentifier(commentOfcinemaComment.Commentator);
+            var userOfComment = _userProvider.GetUserByIdentifier(commentOfCinemaComment.Commentator);
             if (userOfComment == null)
             {
-                throw new Exception($"user with {commentOfcinemaComment.Commentator} does longer exist");
+                throw new Exception($"user with {commentOfCinemaComment.Commentator} does longer exist");
             }
 
             UnityContainerCommon.GetContainer()

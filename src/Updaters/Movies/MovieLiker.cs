@@ -18,13 +18,13 @@ namespace Common.Updaters.Movies
         private readonly IUserProvider _userProvider;
         private readonly IUserUpdater _userUpdater;
         private readonly IMovieUpdater _movieUpdater;
-        private readonly IElementLikeBuilder _elementyLikeBuilder;
+        private readonly IElementLikeBuilder _elementLikeBuilder;
 
         public MovieLiker()
         {
             _userProvider = new UserProvider();
             _userUpdater = new UserUpdater();
-            _elementyLikeBuilder = new ElementLikeBuilder();
+            _elementLikeBuilder = new ElementLikeBuilder();
             _movieUpdater = new MovieUpdater();
         }
 
@@ -38,9 +38,9 @@ namespace Common.Updaters.Movies
             Action(identifier, entityId, false);
         }
 
-        private void Action(string identifier, string entityId, bool tolike)
+        private void Action(string identifier, string entityId, bool toLike)
         {
-            var movie = Common.Datas.MongoContext.Instance.CinemaFactory.GetCinemaById(entityId);
+            var movie = MongoContext.Instance.CinemaFactory.GetCinemaById(entityId);
             if (movie == null)
             {
                 throw new Exception($"movie with {entityId} does longer exist");
@@ -53,14 +53,14 @@ namespace Common.Updaters.Movies
             }
 
             var movieLiked = UnityContainerCommon.GetContainer().Resolve<IMovieLikedAdderProvider>(new ParameterOverride("user", user)).GetMovie(movie);
-            _elementyLikeBuilder.BuildLike(movieLiked, identifier, tolike);
+            _elementLikeBuilder.BuildLike(movieLiked, identifier, toLike);
             _userUpdater.UpdateUser(user);
 
 
-            _elementyLikeBuilder.BuildLike(movie, identifier, tolike);
+            _elementLikeBuilder.BuildLike(movie, identifier, toLike);
             _movieUpdater.Update(movie);
 
-            if (tolike)
+            if (toLike)
             {
                 UnityContainerCommon.GetContainer().Resolve<ILikeOnMovieActivityUpdater>(GetUserParameter(user)).Add(entityId, identifier);
             }

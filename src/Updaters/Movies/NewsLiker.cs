@@ -17,14 +17,14 @@ namespace Common.Updaters.Movies
         private readonly IUserProvider _userProvider;
         private readonly INewsUpdater _newsUpdater;
         private readonly INewsProvider _newsProvider;
-        private readonly IElementLikeBuilder _elementyLikeBuilder;
+        private readonly IElementLikeBuilder _elementLikeBuilder;
 
         public NewsLiker()
         {
             var container = UnityContainerCommon.GetContainer();
             _userProvider = container.Resolve<IUserProvider>();
             _newsProvider = container.Resolve<INewsProvider>();
-            _elementyLikeBuilder = container.Resolve<IElementLikeBuilder>();
+            _elementLikeBuilder = container.Resolve<IElementLikeBuilder>();
             _newsUpdater = container.Resolve<INewsUpdater>();
         }
 
@@ -38,7 +38,7 @@ namespace Common.Updaters.Movies
             Action(liker, entityId, false);
         }
 
-        private void Action(string liker, string entityId, bool tolike)
+        private void Action(string liker, string entityId, bool toLike)
         {
             var news = _newsProvider.GetNews(entityId);
             if (news == null)
@@ -52,10 +52,10 @@ namespace Common.Updaters.Movies
                 throw new UserNotExistException(liker);
             }
 
-            _elementyLikeBuilder.BuildLike(news, liker, tolike);
+            _elementLikeBuilder.BuildLike(news, liker, toLike);
             _newsUpdater.Update(news);
 
-            if (tolike)
+            if (toLike)
             {
                 UnityContainerCommon.GetContainer().Resolve<ILikeOnNewsActivityUpdater>(GetUserParameter(user))
                     .Add(entityId, liker);
