@@ -63,13 +63,13 @@ namespace Common.Updaters.Notes
         
         private PersonBases.Actor GetActor()
         {
-            var people = Movie.Actors.SingleOrDefault(a => a.GetLink() == _roleLiked.Person.GetLink());
-            if (people == null)
+            var actor = Movie.Actors.SingleOrDefault(a => a.GetLink() == _roleLiked.Person.GetLink());
+            if (actor == null)
             {
                 throw new Exception(string.Format("this role '{0}' doesn't exist in data base. internal problem", _roleLiked.Person.GetLink()));
             }
 
-            return people;
+            return actor;
         }
     }
 }

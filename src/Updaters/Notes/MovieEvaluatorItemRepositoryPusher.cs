@@ -12,11 +12,11 @@ namespace Common.Updaters.Notes
 {
     public class MovieEvaluatorItemRepositoryPusher : MovieEvaluatorRepositoryPusher
     {
-        private readonly MovieItemLiked _localModel;
+        private readonly MovieItemLiked _movieItemLiked;
                                     
         public MovieEvaluatorItemRepositoryPusher(UserConversations user, ElementBaseLiked element, Cinemas.Cinema cinema) : base(user, element, cinema)
         {
-            _localModel = ElementLiked as MovieItemLiked;
+            _movieItemLiked = ElementLiked as MovieItemLiked;
 
             ElementToEvaluate = GetItemToEvaluate();
             var commentables = ElementToEvaluate as ICommentables;
@@ -26,26 +26,26 @@ namespace Common.Updaters.Notes
 
         public override void Push()
         {            
-            var ed = Movie.LocalCritics.EvaluateElements.SingleOrDefault(a => a.Type == _localModel.Type);
-            if (ed == null)
+            var evaluateElement = Movie.LocalCritics.EvaluateElements.SingleOrDefault(a => a.Type == _movieItemLiked.Type);
+            if (evaluateElement == null)
             {
-                ed = new EvaluateElement
+                evaluateElement = new EvaluateElement
                 {
-                    Type = _localModel.Type,
+                    Type = _movieItemLiked.Type,
                 };
-                Movie.LocalCritics.EvaluateElements.Add(ed);
+                Movie.LocalCritics.EvaluateElements.Add(evaluateElement);
             }
-            if (!ed.Items.Any() || ed.Items.All(a => a.Noter != User.Id))
+            if (!evaluateElement.Items.Any() || evaluateElement.Items.All(a => a.Noter != User.Id))
             {
-                ed.Items.Add(EvaluateItemFactory.Create(_localModel.Degree, User.Id, _localModel.Comment));
+                evaluateElement.Items.Add(EvaluateItemFactory.Create(_movieItemLiked.Degree, User.Id, _movieItemLiked.Comment));
             }
             else
             {
-                var item = ed.Items.SingleOrDefault(a => a.Noter == User.Id);
+                var item = evaluateElement.Items.SingleOrDefault(a => a.Noter == User.Id);
                 if (item != null)
                 {
-                    item.Note = _localModel.Degree;
-                    item.Comment = _localModel.Comment;
+                    item.Note = _movieItemLiked.Degree;
+                    item.Comment = _movieItemLiked.Comment;
                     item.Noter = User.Id;
                 }
             }
@@ -55,7 +55,7 @@ namespace Common.Updaters.Notes
 
         protected override sealed EvaluateItem GetItemToEvaluate()
         {
-            var evaluate = Movie.LocalCritics.EvaluateElements.SingleOrDefault(a => a.Type == _localModel.Type);
+            var evaluate = Movie.LocalCritics.EvaluateElements.SingleOrDefault(a => a.Type == _movieItemLiked.Type);
             if (evaluate == null)
             {
                 return null;

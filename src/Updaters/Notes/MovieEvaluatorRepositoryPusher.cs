@@ -66,13 +66,12 @@ namespace Common.Updaters.Notes
         #region interface implementation
         public void AddDescription(string description)
         {
-            var elementBase = ElementToEvaluate as EvaluateItem;
-            if (elementBase == null)
+            if (ElementToEvaluate == null)
             {
                 throw new InvalidCastException("ElementToEvaluate");
             }
-            elementBase.Comment = description;
-            elementBase.Date = DateTime.Now;
+            ElementToEvaluate.Comment = description;
+            ElementToEvaluate.Date = DateTime.Now;
 
             Commit();
         }

@@ -49,13 +49,9 @@ namespace Common.Updaters.Notes
                     throw new Exception(string.Format("this role '{0}' doesn't exist in data base. internal problem", _roleLiked.Person.GetLink()));
                 }
             }
-            var tempRoles = ElementToAdd as RoleLiked;
-            if (tempRoles != null)
-            {
-                role.Degree = tempRoles.Degree;
-                role.Pattern = tempRoles.Pattern;
-                role.Comment = tempRoles.Comment;
-            }
+            role.Degree = _roleLiked.Degree;
+            role.Pattern = _roleLiked.Pattern;
+            role.Comment = _roleLiked.Comment;
             
             if (Movie.Roles.All(a => a.Actor.GetLink() != _roleLiked.Person.GetLink()))
             {

@@ -16,9 +16,9 @@ namespace Common.Updaters.Notes
         {
             return Movie.LocalCritics.Elements.Any(a =>
             {
-                var tempA = ElementToAdd as MovieItemLiked;
-                if (tempA == null) return false;
-                return a.Type == tempA.Type;
+                var itemLiked = ElementToAdd as MovieItemLiked;
+                if (itemLiked == null) return false;
+                return a.Type == itemLiked.Type;
             });
         }
 
@@ -30,9 +30,9 @@ namespace Common.Updaters.Notes
             }
             if (Movie.LocalCritics.Elements.All(a =>
             {
-                var tempA = ElementToAdd as MovieItemLiked;
-                if (tempA == null) return false;
-                return a.Type != tempA.Type;
+                var itemLiked = ElementToAdd as MovieItemLiked;
+                if (itemLiked == null) return false;
+                return a.Type != itemLiked.Type;
             }))
             {
                 Movie.LocalCritics.Elements.Add(ElementToAdd as MovieItemLiked);
@@ -41,9 +41,9 @@ namespace Common.Updaters.Notes
             {
                 Movie.LocalCritics.Elements = Movie.LocalCritics.Elements.Where(a =>
                 {
-                    var tempA = ElementToAdd as MovieItemLiked;
-                    if (tempA == null) return false;
-                    return a.Type != tempA.Type;
+                    var itemLiked = ElementToAdd as MovieItemLiked;
+                    if (itemLiked == null) return false;
+                    return a.Type != itemLiked.Type;
                 }).ToList();
                 Movie.LocalCritics.Elements.Add(ElementToAdd as MovieItemLiked);
             }
@@ -58,9 +58,9 @@ namespace Common.Updaters.Notes
             }
             Movie.LocalCritics.Elements = Movie.LocalCritics.Elements.Where(a =>
             {
-                var tempA = ElementToAdd as MovieItemLiked;
-                if (tempA == null) return false;
-                return a.Type != tempA.Type;
+                var itemLiked = ElementToAdd as MovieItemLiked;
+                if (itemLiked == null) return false;
+                return a.Type != itemLiked.Type;
             }).ToList();
             Movie.LocalCritics.Elements.Add(ElementToAdd as MovieItemLiked);
             Commit();
@@ -74,9 +74,9 @@ namespace Common.Updaters.Notes
             }
             Movie.LocalCritics.Elements.RemoveAll(a =>
             {
-                var tempA = ElementToAdd as MovieItemLiked;
-                if (tempA == null) return false;
-                return a.Type == tempA.Type;
+                var itemLiked = ElementToAdd as MovieItemLiked;
+                if (itemLiked == null) return false;
+                return a.Type == itemLiked.Type;
             });
             Commit();
         }
