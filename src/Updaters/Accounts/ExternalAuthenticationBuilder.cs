@@ -10,7 +10,6 @@ using Common.SharedObject.Conversations;
 using Common.Updaters.Users;
 using Evrifen.Service.Utilities;
 using Unity;
-using UnityContainer = Common.Containers.UnityContainerCommon;
 
 namespace Common.Updaters.Accounts
 {
@@ -22,7 +21,7 @@ namespace Common.Updaters.Accounts
         private readonly IUserUpdater _userUpdater;
         public ExternalAuthenticationBuilder()
         {
-            var container = UnityContainer.GetContainer();
+            var container = UnityContainerCommon.GetContainer();
             _externalAuthFactory = container.Resolve<IExternalAuthFactory>();
             _accountBuilder = container.Resolve<IAccountBuilder>();
             _userProvider = container.Resolve<IUserProvider>();

@@ -4,6 +4,6 @@ namespace Common.Updaters.Accounts
 {
     public interface IAccountBuilder
     {
-        void CreateAccount(Common.SharedObject.Conversations.UserConversations user);
+        void CreateAccount(UserConversations user);
     }
 }
