@@ -199,8 +199,8 @@ namespace Common.Notes
                 return localComment;
             }
 
-            var parentCommentator = elementLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
-            if (parentCommentator == null)
+            var parentComment = elementLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            if (parentComment == null)
             {
                 return localComment;
             }
@@ -213,7 +213,7 @@ namespace Common.Notes
 
             UnityContainerCommon.GetContainer()
                 .Resolve<IReactionOnCommentRoleNoteUpdater>(GetUserParameter(commentatorConversation))
-                .Add(localComment.Id, Movie.Id, commentParentId, elementLiked.Id.Value, localComment.Commentator, User.Id, parentCommentator.Commentator);
+                .Add(localComment.Id, Movie.Id, commentParentId, elementLiked.Id.Value, localComment.Commentator, User.Id, parentComment.Commentator);
 
            return localComment;
         }
