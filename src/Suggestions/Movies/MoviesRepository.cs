@@ -74,17 +74,17 @@ namespace Common.Suggestions.Movies
         /// </summary>
         public Dictionary<string, int> GetTagsGroupedByMovies()
         {
-            var dic=new Dictionary<string, int>();
+            var tagCounts=new Dictionary<string, int>();
 
             Items.ForEach(movie => movie.GetTags().ForEach(tag =>
             {
-                if(!dic.ContainsKey(tag))
-                    dic.Add(tag,1);
+                if(!tagCounts.ContainsKey(tag))
+                    tagCounts.Add(tag,1);
                 else
-                    dic[tag]++;
+                    tagCounts[tag]++;
             }));
             
-            return dic;
+            return tagCounts;
         }
         public IMoviesRepository GetFavoritesMoviesByActors(IEnumerable<IActorLiked> actors)
         {

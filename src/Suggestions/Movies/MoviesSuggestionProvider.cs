@@ -49,13 +49,11 @@ namespace Common.Suggestions.Movies
             // duplicates by Link keep their first occurrence. For example, start 10 and offset 5
             // return the 11th to 15th survivors, and any negative offset means no limit. Items
             // that are not Cinema become null through the as cast.
-            var outputMovies = handler.OutPutMovies.Items.Where(a => a.HasPromotionalPhoto() && a.AreadyProjected())
+            return handler.OutPutMovies.Items.Where(a => a.HasPromotionalPhoto() && a.AreadyProjected())
                 .DistinctBy(a=>a.Link)
                 .Skip(start)
                 .Take(offset < 0 ? int.MaxValue : offset)
                 .Select(a => a as Cinema).ToList();
-
-            return outputMovies;
 
         }
     }

@@ -27,9 +27,9 @@ namespace Common.Suggestions.Movies
 
             var notInterestingTagsByMovies = _request.InputMovies.GetMovies(a => notInterestingUserMovies.Any(b => b.GetLink() == a)).GetTagsGroupedByMovies();
 
-            var interestingTagsByMovies = _request.User.GetTagsLiked().GetElements(Utility.ConvertToList<int>("5,4,3", ','));
+            var interestingTags = _request.User.GetTagsLiked().GetElements(Utility.ConvertToList<int>("5,4,3", ','));
 
-            var tagsGroupedByCountMoviesDiscriminated = notInterestingTagsByMovies.Where(a => interestingTagsByMovies.All(b => b != a.Key)).ToDictionary(x => x.Key, x => x.Value).Where(a => a.Value > 5).Select(a => a.Key);
+            var tagsGroupedByCountMoviesDiscriminated = notInterestingTagsByMovies.Where(a => interestingTags.All(b => b != a.Key)).ToDictionary(x => x.Key, x => x.Value).Where(a => a.Value > 5).Select(a => a.Key);
 
             Tags = movie.GetTags().Union(tagsGroupedByCountMoviesDiscriminated);
         }

@@ -9,9 +9,9 @@ namespace Common.Suggestions.Movies.Compiler
 
         public override MoviesToSuggestCompiler Compute()
         {
-            var tagsToDiscreditFactory = new TagsToDiscreditBuilder(Request);
+            var tagsToDiscreditBuilder = new TagsToDiscreditBuilder(Request);
 
-            tagsToDiscreditFactory.Build();
+            tagsToDiscreditBuilder.Build();
 
             var routeCycle = new RouteCycleFactory(Request.User, Request.InputMovies.Items.Count());
 
@@ -21,7 +21,7 @@ namespace Common.Suggestions.Movies.Compiler
             {
                 foreach (var element in routeCycle.RouteCycle.GetElements())
                 {
-                    var compiler = new MoviesSuggestorByDegreeBuilder(Request.InputMovies, Request.User, tagsToDiscreditFactory.Tags, element.TagDegree, element.MoviesCount);
+                    var compiler = new MoviesSuggestorByDegreeBuilder(Request.InputMovies, Request.User, tagsToDiscreditBuilder.Tags, element.TagDegree, element.MoviesCount);
 
                     compiler.Compute();
 

@@ -11,18 +11,18 @@ namespace Common.Suggestions.Movies.FavoritesActors
     {
         public IEnumerable<IActorWithMovieLiked> GetActors(IEnumerable<IMovieLinkable> movies)
         {
-            var elementsFactory = new ActorWithMovieLikedsBuilder();
+            var actorsBuilder = new ActorWithMovieLikedsBuilder();
 
             movies.ForEach(movie =>
             {
                 if (!movie.GetRoles().Any()) return;
 
-                movie.GetRoles().Where(a => a.Pattern == NoteOptionsChoiceType.Monumental.ToString()).ForEach(role => elementsFactory.SetElement(role.Person, movie.Movie as FilmBase, NoteOptionsChoiceType.Monumental));
+                movie.GetRoles().Where(a => a.Pattern == NoteOptionsChoiceType.Monumental.ToString()).ForEach(role => actorsBuilder.SetElement(role.Person, movie.Movie as FilmBase, NoteOptionsChoiceType.Monumental));
 
-                movie.GetRoles().Where(a => a.Pattern == NoteOptionsChoiceType.Excellent.ToString()).GroupBy(a => a.Person.Link, x => x).Where(a => a.Count() >= 4).SelectMany(a => a).DistinctBy(a => a.Person.Link).ForEach(role => elementsFactory.SetElement(role.Person, movie.Movie as FilmBase, NoteOptionsChoiceType.Excellent));
+                movie.GetRoles().Where(a => a.Pattern == NoteOptionsChoiceType.Excellent.ToString()).GroupBy(a => a.Person.Link, x => x).Where(a => a.Count() >= 4).SelectMany(a => a).DistinctBy(a => a.Person.Link).ForEach(role => actorsBuilder.SetElement(role.Person, movie.Movie as FilmBase, NoteOptionsChoiceType.Excellent));
             });
 
-            return elementsFactory.Elements.AsEnumerable();
+            return actorsBuilder.Elements.AsEnumerable();
         }
     }
 }
