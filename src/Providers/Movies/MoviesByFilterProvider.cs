@@ -73,9 +73,9 @@ namespace Common.Providers.Movies
                     return false;
                 });
 
-            var sfilter = _moviesSorterBuilder.GetList(result, type).Skip(start).Take(offset).ToList();
+            var movies = _moviesSorterBuilder.GetList(result, type).Skip(start).Take(offset).ToList();
 
-            sfilter.ForEach(cinema =>
+            movies.ForEach(cinema =>
             {
                 if (cinema.Photo.IsNullOrEmpty() && cinema.Photos.Any())
                 {
@@ -83,7 +83,7 @@ namespace Common.Providers.Movies
                 }
             });
 
-            return sfilter.ToList();
+            return movies.ToList();
         }
     }
 }

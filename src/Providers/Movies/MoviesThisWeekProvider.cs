@@ -9,8 +9,8 @@ namespace Common.Providers.Movies
     {
         public List<Cinema> GetMovies()
         {
-            var ls = MongoContext.Instance.ProjectedMovies.GetLinkMovies(MovieProjectedType.ThisWeek, -1, -1);
-            return MongoContext.Instance.CinemaFactory.GetMovieFromCacheByUrls(ls);
+            var movieLinks = MongoContext.Instance.ProjectedMovies.GetLinkMovies(MovieProjectedType.ThisWeek, -1, -1);
+            return MongoContext.Instance.CinemaFactory.GetMovieFromCacheByUrls(movieLinks);
         }
     }
 }
