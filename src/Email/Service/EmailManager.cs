@@ -144,8 +144,7 @@ namespace Common.Email.Service
         private static IdentityMessage GetWelcomeMessage(string email, string username)
         {
             var message = new IdentityMessage { Destination = email, Subject = $"{username}, Welcome to Evrifen" };
-            var body = File.ReadAllText(@"\\fileserver.example\Shared\Belnevan\Production\Reporting\html\welcometobelnevan.html").Replace("{username}", WebUtility.HtmlEncode(username));
-            message.Body = body;
+            message.Body = File.ReadAllText(@"\\fileserver.example\Shared\Belnevan\Production\Reporting\html\welcometobelnevan.html").Replace("{username}", WebUtility.HtmlEncode(username));
             return message;
         }
 
