@@ -17,7 +17,7 @@ namespace Common.Factories
     {
         private readonly IMovieLikedFactory _movieLikedFactory;
         private readonly IMoviesProvider _moviesProvider;
-        private readonly SharedObject.Conversations.UserConversations _user;
+        private readonly UserConversations _user;
 
         /// <summary>
         /// Concrete factory and provider are created here, so every instance uses them.
@@ -28,7 +28,7 @@ namespace Common.Factories
             _moviesProvider = new MoviesProvider();
         }
 
-        public MovieLikedAdderProvider(SharedObject.Conversations.UserConversations user): this()
+        public MovieLikedAdderProvider(UserConversations user): this()
         {
             // A null user is rejected at construction, so GetMovie can use it without checks.
             _user = user ?? throw new ArgumentNullException(nameof(user));
