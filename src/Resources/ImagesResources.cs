@@ -116,7 +116,7 @@ namespace Common.Resources
         public static string YahooMailLogo = $"{Racine}yahoo.mail.logo.jpeg";
         public static string MoviePosterEmpty = $"{Racine}movie.empty.jpg";
         public static string AvatarEmpty = $"{Racine}avatar.empty.png";
-        public static string AllocineAvatarEmpty = $"http://fr.web.img6.acsta.net/c_162_216/commons/v9/common/empty/empty.png";
+        public static string AllocineAvatarEmpty = "http://fr.web.img6.acsta.net/c_162_216/commons/v9/common/empty/empty.png";
         public static string Tag = $"{Racine}tag.png";
         #endregion
     }
