@@ -18,8 +18,7 @@ namespace Common.Datas.CollectionFactories.Activities
         public void Update(ActivityData activity)
         {
             var filter = Builders<ActivityData>.Filter.Eq(s => s.Id, activity.Id);
-            var result = Db.GetCollection<ActivityData>(CollectionName).ReplaceOneAsync(filter, activity);
-            result.Wait();
+            Db.GetCollection<ActivityData>(CollectionName).ReplaceOneAsync(filter, activity).Wait();
         }
 
         public void Remove(string activityId)

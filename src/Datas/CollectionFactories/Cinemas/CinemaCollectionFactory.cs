@@ -96,8 +96,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
         {
             cinema.UpdatedDate = DateTime.Now;
             var filter = Builders<Cinema>.Filter.Eq(s => s.Id, cinema.Id);
-            var result = Db.GetCollection<Cinema>(CollectionName).ReplaceOneAsync(filter, cinema);
-            result.Wait();
+            Db.GetCollection<Cinema>(CollectionName).ReplaceOneAsync(filter, cinema).Wait();
             CinemaEntitiesCache.Instance.UpdateItem(cinema);
         }
 
@@ -112,7 +111,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
         {
             return
                 CinemaEntitiesCache.Instance.Where(
-                    a => new[] { a.Name }.Concat(a.ExtraNames).Any(b => b != null && b.ToLower().Contains(name.ToLower().ToLower())))
+                    a => new[] { a.Name }.Concat(a.ExtraNames).Any(b => b != null && b.ToLower().Contains(name.ToLower())))
                     .OrderByDescending(a => a.ReleaseDate)
                     .ToList();
         }
@@ -195,7 +194,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
 
             var documentTask = Db.GetCollection<BsonDocument>(CollectionName)
             .Find(new BsonDocument())
-            .Project(Builders<BsonDocument>.Projection.Include("_id").Include(CinemaLabel.Name).Include(CinemaLabel.Link).Include(CinemaLabel.Photo)
+            .Project(Builders<BsonDocument>.Projection.Include(CinemaLabel.Id).Include(CinemaLabel.Name).Include(CinemaLabel.Link).Include(CinemaLabel.Photo)
                 .Include(CinemaLabel.SeanceNumber).Include(CinemaLabel.ReleaseDate))
             .ToListAsync();
             documentTask.Wait();
@@ -203,7 +202,7 @@ namespace Common.Datas.CollectionFactories.Cinemas
             {
                 var cinema = new Cinema
                 {
-                    Id = item["_id"].AsObjectId.ToString(),
+                    Id = item[CinemaLabel.Id].AsObjectId.ToString(),
                     Name = item[CinemaLabel.Name].GetType() == typeof(BsonNull) ? string.Empty : item[CinemaLabel.Name].AsString,
                     Photo = item[CinemaLabel.Photo].GetType() == typeof(BsonNull) ? string.Empty : item[CinemaLabel.Photo].AsString,
                     Link = item[CinemaLabel.Link].GetType() == typeof(BsonNull) ? string.Empty : item[CinemaLabel.Link].AsString,

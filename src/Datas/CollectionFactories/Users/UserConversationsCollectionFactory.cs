@@ -112,7 +112,6 @@ namespace Common.Datas.CollectionFactories.Users
         {
             var user = GetUserWithConversations(senderId, type);
             var conversations = user?.GetConversations(type);
-            var count = conversations?.Count;
             return conversations != null ?
                 conversations
                 .OrderByDescending(o => o.CreatedDate).Take(offset).ToList() : null;
@@ -153,7 +152,7 @@ namespace Common.Datas.CollectionFactories.Users
 
         public List<UserConversations> GetUsersAsContact(List<string> userids)
         {
-            return GetCollectionQuery().ToList().Where(a => userids.Any(b => b == a.Id)).ToList().ToList();
+            return GetCollectionQuery().ToList().Where(a => userids.Any(b => b == a.Id)).ToList();
         }
 
         public bool UserByEmailExist(string email)
