@@ -26,37 +26,37 @@ namespace Common.Datas.CollectionFactories
 
         public ContributionMoviesCategory AddCategory(string name, ContributionMoviesCategory category)
         {
-            var p = GetProvider(name);
-            if (p == null)
+            var provider = GetProvider(name);
+            if (provider == null)
                 return category;
-            if (p.Categories.Any(a => a.Name == category.Name))
+            if (provider.Categories.Any(a => a.Name == category.Name))
                 return category;
 
             category.Id = Guid.NewGuid();
-            p.Categories.Add(category);
-            Update(p);
+            provider.Categories.Add(category);
+            Update(provider);
             return category;
         }
 
         public void UpdateCategory(string providerName, ContributionMoviesCategory category)
         {
             if (category.Movies == null || !category.Movies.Any()) return;
-            var p = GetProvider(providerName);
-            if (p?.Categories.SingleOrDefault(a => a.Name == category.Name) == null) return;
-            if (p.Categories.All(a => a.Name != category.Name)) return;
-            p.Categories.RemoveWhere(a => a.Name == category.Name);
-            p.Categories.Add(category);
-            Update(p);
+            var provider = GetProvider(providerName);
+            if (provider?.Categories.SingleOrDefault(a => a.Name == category.Name) == null) return;
+            if (provider.Categories.All(a => a.Name != category.Name)) return;
+            provider.Categories.RemoveWhere(a => a.Name == category.Name);
+            provider.Categories.Add(category);
+            Update(provider);
         }
 
         public void DeleteCategory(string providerName, string categoryName)
         {
-            var p = GetProvider(providerName);
-            if (p == null) return;
-            var c = p.Categories.SingleOrDefault(a => a.Name == categoryName);
-            if (c == null) return;
-            p.Categories.Remove(c);
-            Update(p);
+            var provider = GetProvider(providerName);
+            if (provider == null) return;
+            var category = provider.Categories.SingleOrDefault(a => a.Name == categoryName);
+            if (category == null) return;
+            provider.Categories.Remove(category);
+            Update(provider);
         }
 
         public List<ContributionMoviesItem> GetMovies(Guid categoryId)

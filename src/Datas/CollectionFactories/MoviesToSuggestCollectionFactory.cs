@@ -28,12 +28,12 @@ namespace Common.Datas.CollectionFactories
         {
             list.ForEach(suggestion =>
             {
-                var usrSuggest = GetCollectionQuery().SingleOrDefault(a => a.UserId == suggestion.UserId);
-                if (usrSuggest == null)
+                var stored = GetCollectionQuery().SingleOrDefault(a => a.UserId == suggestion.UserId);
+                if (stored == null)
                     Add(suggestion);
                 else
                 {
-                    suggestion.Id = usrSuggest.Id;
+                    suggestion.Id = stored.Id;
                     Update(suggestion);
                 }
             });
@@ -53,20 +53,20 @@ namespace Common.Datas.CollectionFactories
 
         public void SetUpToCompile(string userid)
         {
-            var movie = GetCollectionQuery().SingleOrDefault(a => a.UserId == userid);
-            if (movie != null)
+            var suggestions = GetCollectionQuery().SingleOrDefault(a => a.UserId == userid);
+            if (suggestions != null)
             {
-                movie.ToCompile = true;
-                Update(movie);
+                suggestions.ToCompile = true;
+                Update(suggestions);
             }
             else AddNewMovie(userid);
         }
 
         public bool ReadyToSetupCompilableState(string userid)
         {
-            var movie = GetCollectionQuery().SingleOrDefault(a => a.UserId == userid);
-            if (movie == null) { AddNewMovie(userid); return false; }
-            return movie.Items.Count(a => a.Suggested) == 12;
+            var suggestions = GetCollectionQuery().SingleOrDefault(a => a.UserId == userid);
+            if (suggestions == null) { AddNewMovie(userid); return false; }
+            return suggestions.Items.Count(a => a.Suggested) == 12;
         }
 
         public void AddNewMovie(string userid)

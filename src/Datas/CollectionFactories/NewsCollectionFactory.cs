@@ -15,15 +15,15 @@ namespace Common.Datas.CollectionFactories
         {
             list.ForEach(news =>
             {
-                var n = GetCollectionQuery().SingleOrDefault(a => a.Link == news.Link);
-                if (n == null) Add(news);
+                var stored = GetCollectionQuery().SingleOrDefault(a => a.Link == news.Link);
+                if (stored == null) Add(news);
                 else
                 {
-                    n.Title = news.Title;
-                    n.Content = news.Content;
-                    n.Date = news.Date;
-                    n.Description = news.Description;
-                    Update(n);
+                    stored.Title = news.Title;
+                    stored.Content = news.Content;
+                    stored.Date = news.Date;
+                    stored.Description = news.Description;
+                    Update(stored);
                 }
             });
         }

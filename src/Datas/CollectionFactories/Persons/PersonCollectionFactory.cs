@@ -15,10 +15,10 @@ namespace Common.Datas.CollectionFactories.Persons
 
         public void AddPerson(Person person)
         {
-            var res = GetPersonByUrl(person.Link);
-            if (res != null)
+            var stored = GetPersonByUrl(person.Link);
+            if (stored != null)
             {
-                person.Id = res.Id;
+                person.Id = stored.Id;
                 Update(person);
                 return;
             }

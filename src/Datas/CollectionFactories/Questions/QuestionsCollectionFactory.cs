@@ -26,11 +26,11 @@ namespace Common.Datas.CollectionFactories.Questions
 
         public QuestionOnTagMovies AddItem(QuestionOnTagMovies question)
         {
-            var res = GetItemByName(question.Element);
-            if (res != null)
+            var stored = GetItemByName(question.Element);
+            if (stored != null)
             {
-                question.Id = res.Id;
-                question.Query = res.Query;
+                question.Id = stored.Id;
+                question.Query = stored.Query;
                 Update(question);
             }
             else
@@ -84,27 +84,27 @@ namespace Common.Datas.CollectionFactories.Questions
 
         public void UpdateQuery(string id, string query)
         {
-            var res = GetItemById(id);
-            if (res == null)
+            var stored = GetItemById(id);
+            if (stored == null)
             {
                 return;
             }
 
-            res.Query = query;
-            Update(res);
+            stored.Query = query;
+            Update(stored);
         }
 
         public void UpdatePositionQueries(List<QuestionOnTagMovies> queries)
         {
             queries.AsParallel().ForEach(query =>
             {
-                var res = GetItemById(query.Id);
-                if (res == null)
+                var stored = GetItemById(query.Id);
+                if (stored == null)
                 {
                     return;
                 }
-                res.Position = query.Position;
-                Update(res);
+                stored.Position = query.Position;
+                Update(stored);
             });
         }
     }
