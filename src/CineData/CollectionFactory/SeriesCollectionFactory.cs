@@ -26,10 +26,10 @@ namespace Common.CineData.CollectionFactory
 
         public Season GetSeasonByUrl(string linkSeason)
         {
-            var serie = GetCollectionQuery().SingleOrDefault(a => a.Seasons.Any(b => b.Link == linkSeason));
-            if (serie == null)
+            var series = GetCollectionQuery().SingleOrDefault(a => a.Seasons.Any(b => b.Link == linkSeason));
+            if (series == null)
                 return null;
-            return serie.Seasons.SingleOrDefault(a => a.Link == linkSeason);
+            return series.Seasons.SingleOrDefault(a => a.Link == linkSeason);
         }
 
         public int GetSeriesCount()
@@ -46,26 +46,22 @@ namespace Common.CineData.CollectionFactory
 
         public List<Actor> GetActors(string seriesName)
         {
-            var result = GetSeriesByName(seriesName);
-            return result?.Actors;
+            return GetSeriesByName(seriesName)?.Actors;
         }
 
         public List<Producer> GetProducers(string seriesName)
         {
-            var result = GetSeriesByName(seriesName);
-            return result?.Producers;
+            return GetSeriesByName(seriesName)?.Producers;
         }
 
         public List<Director> GetDirectors(string seriesName)
         {
-            var result = GetSeriesByName(seriesName);
-            return result?.Directors;
+            return GetSeriesByName(seriesName)?.Directors;
         }
 
         public List<Creator> GetCreators(string seriesName)
         {
-            var result = GetSeriesByName(seriesName);
-            return result?.Creators;
+            return GetSeriesByName(seriesName)?.Creators;
         }
 
         public List<Writer> GetWriters(string entity)
