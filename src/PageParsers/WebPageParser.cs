@@ -23,9 +23,9 @@ namespace Common.PageParsers
 
         public abstract void Parse();
 
-        protected virtual void LoadPage(IWebDriver driver, string ulr)
+        protected virtual void LoadPage(IWebDriver driver, string url)
         {
-            driver.Url = ulr;
+            driver.Url = url;
             WaitAllThingsLoaded(driver);
             SetPageResult(driver);
         }
@@ -41,7 +41,6 @@ namespace Common.PageParsers
                 return;
             }
 
-            var results = doc.DocumentNode.SelectSingleNode("//body");
             PageResult = doc.DocumentNode;
         }
 
@@ -49,11 +48,11 @@ namespace Common.PageParsers
 
         protected void WaitAllThingsLoaded(IWebDriver driver, string xpath)
         {
-            var result = By.XPath(xpath);
+            var locator = By.XPath(xpath);
 
             try
             {
-                new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(result));
+                new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(locator));
             }
             catch (Exception ex)
             {
